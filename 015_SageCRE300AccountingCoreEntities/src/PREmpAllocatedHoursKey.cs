@@ -1,0 +1,15 @@
+using Sage.CRE300.AccountingCore.Services;
+using Sage.CRE300.AccountingCore;
+using System;
+
+namespace Sage.CRE300.AccountingCore.Entities
+{
+    /// <summary>
+    /// Identifies allocated hours by employee together with payroll year.
+    /// </summary>
+    public class PREmpAllocatedHoursKey
+    {
+        public string Employee { get; set; }
+        public UInt16 PayrollYear { get; set; }
+    }
+}
