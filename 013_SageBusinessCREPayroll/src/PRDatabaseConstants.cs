@@ -1,5 +1,4 @@
 using System;
-using Sage.Business.CRE.Payroll.Interfaces;
 
 namespace Sage.Business.CRE.Payroll
 {

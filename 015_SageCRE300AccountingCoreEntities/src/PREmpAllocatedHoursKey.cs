@@ -1,5 +1,3 @@
-using Sage.CRE300.AccountingCore.Services;
-using Sage.CRE300.AccountingCore;
 using System;
 
 namespace Sage.CRE300.AccountingCore.Entities

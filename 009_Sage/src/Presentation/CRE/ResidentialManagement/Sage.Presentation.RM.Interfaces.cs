@@ -1,7 +1,5 @@
 using System;
 using System.Runtime.InteropServices;
-using Sage.Platform.Application;
-using Sage.Platform.Data;
 
 namespace Sage.Presentation.CRE.ResidentialManagement
 {
