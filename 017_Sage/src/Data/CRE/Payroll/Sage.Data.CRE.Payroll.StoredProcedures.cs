@@ -2,7 +2,7 @@ using System;
 using System.Collections;
 using System.Collections.Specialized;
 using System.Data;
-using Sage.Data.CRE.Interfaces;
+using Sage.LiveCode.CodeSpace;
 
 namespace Sage.Data.CRE.Payroll
 {
@@ -11,7 +11,7 @@ namespace Sage.Data.CRE.Payroll
 	/// Each method returns a DataSet built from one ExecuteScan call and reports the number of rows
 	/// found through recordsaffected.
 	/// </summary>
-	public class StoredProcedures
+	public partial class StoredProcedures
 	{
 		/// <summary>
 		/// The alias, column and table-name attributes must agree with the column list and

@@ -2,6 +2,7 @@ using System;
 using System.Data;
 using System.Collections;
 using System.Collections.Specialized;
+using Sage.LiveCode.CodeSpace;
 
 namespace Sage.Data.CRE.Payroll
 {

@@ -1,5 +1,5 @@
 using System;
-using Sage.Data.CRE.Interfaces;
+using Sage.LiveCode.CodeSpace;
 using System.Collections;
 using System.Collections.Specialized;
 using System.Data;

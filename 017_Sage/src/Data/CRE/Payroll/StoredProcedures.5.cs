@@ -1,5 +1,5 @@
 namespace Sage.Data.CRE.Payroll {
-    using Sage.Data.CRE.Interfaces;
+    using Sage.LiveCode.CodeSpace;
     using System.Collections;
     using System.Collections.Specialized;
     using System.Data;
@@ -8,10 +8,10 @@ namespace Sage.Data.CRE.Payroll {
     /// Data that was sorted
     /// </summary>
     /// <returns> spGetAatrixGroupTable(String __paramPRS_AatrixGroupTableName, IDataBridge dbconnection, out Int32 recordsaffected); </returns>
-    [Sage.Data.CRE.Payroll.StoredProcedureOriginalQueryAttribute("CREATE PROCEDURE spGetAatrixGroupTable(@PRS_AatrixGroupTableName String) AS SELECT AXGRPID, AXGDESC, AXS" +
+    [Sage.LiveCode.CodeSpace.StoredProcedureOriginalQueryAttribute("CREATE PROCEDURE spGetAatrixGroupTable(@PRS_AatrixGroupTableName String) AS SELECT AXGRPID, AXGDESC, AXS" +
         "TATE, AXTYPE, AXEMPID, AXW2DES, AXSUBJ, AXACTIV FROM @PRS_AatrixGroupTableName<PRS_SYS" +
         "TEM_AATRIX_GROUP>")]
-    [Sage.Data.CRE.Payroll.StoredProcedureColumnsAttribute(new string[] {
+    [Sage.LiveCode.CodeSpace.StoredProcedureColumnsAttribute(new string[] {
             "AXGRPID",
             "AXGDESC",
             "AXSTATE",
@@ -20,11 +20,11 @@ namespace Sage.Data.CRE.Payroll {
             "AXW2DES",
             "AXSUBJ",
             "AXACTIV"})]
-    [Sage.Data.CRE.Payroll.StoredProcedureTableNameAttribute("__paramPRS_AatrixGroupTableName<PRS_SYSTEM_AATRIX_GROUP>")]
-    [Sage.Data.CRE.Payroll.StoredProcedureCallAttribute("call tspath://shared/Sage.Data.CRE.Payroll.StoredProcedures.dll;Sage.Data.CRE.Payroll.StoredP" +
+    [Sage.LiveCode.CodeSpace.StoredProcedureTableNameAttribute("__paramPRS_AatrixGroupTableName<PRS_SYSTEM_AATRIX_GROUP>")]
+    [Sage.LiveCode.CodeSpace.StoredProcedureCallAttribute("call tspath://shared/Sage.Data.CRE.Payroll.StoredProcedures.dll;Sage.Data.CRE.Payroll.StoredP" +
         "rocedures;spGetAatrixGroupTable [!String:PRS_AatrixGroupTableName:Default:@PRS_Aatrix" +
         "GroupTableName]")]
-    [Sage.Data.CRE.Payroll.StoredProcedureAliasInformationAttribute(new string[] {
+    [Sage.LiveCode.CodeSpace.StoredProcedureAliasInformationAttribute(new string[] {
             "AXGRPID",
             "AXGDESC",
             "AXSTATE",
@@ -43,11 +43,11 @@ namespace Sage.Data.CRE.Payroll {
             "AXACTIV"}, new string[] {
             "__paramPRS_AatrixGroupTableName<PRS_SYSTEM_AATRIX_GROUP>"}, new string[] {
             "__paramPRS_AatrixGroupTableName<PRS_SYSTEM_AATRIX_GROUP>"})]
-    public static System.Data.DataSet spGetAatrixGroupTable(string __paramPRS_AatrixGroupTableName, Sage.Data.CRE.Interfaces.IDataBridge dbconnection, out int recordsaffected) {
+    public static System.Data.DataSet spGetAatrixGroupTable(string __paramPRS_AatrixGroupTableName, Sage.LiveCode.CodeSpace.IDataBridge dbconnection, out int recordsaffected) {
         // Every query here rejects a missing bridge up front with the same message, before any
         // collection is built.
         if (dbconnection == null) {
-            throw new Sage.Data.CRE.Payroll.StoredProcedureException("Bad Connection");
+            throw new Sage.LiveCode.CodeSpace.StoredProcedureException("Bad Connection");
         }
         System.Data.DataSet dataset = new System.Data.DataSet();
         // The column names and their order mirror StoredProcedureColumnsAttribute and the
@@ -75,7 +75,7 @@ namespace Sage.Data.CRE.Payroll {
         // The first argument is the key of the table-name entry in inputparameters, not a table
         // name, so the table actually scanned is whatever string the caller passed. The empty
         // filter matches the attribute query, which has no WHERE clause, so every row is returned.
-        datatable = dbconnection.ExecuteScan("__paramPRS_AatrixGroupTableName", "", inputparameters, outputparameters, selectcolumns, aliascolumns, Sage.Data.CRE.Interfaces.LockAction.intenttoread, "");
+        datatable = dbconnection.ExecuteScan("__paramPRS_AatrixGroupTableName", "", inputparameters, outputparameters, selectcolumns, aliascolumns, Sage.LiveCode.CodeSpace.LockAction.intenttoread, "");
         // The returned set holds exactly one table, the scan result, so callers read it as
         // Tables[0].
         dataset.Tables.Add(datatable);
@@ -93,18 +93,18 @@ namespace Sage.Data.CRE.Payroll {
     /// Data that was sorted
     /// </summary>
     /// <returns> spGetAatrixGroupItemTable(String __paramPRS_AatrixGroupItemTableName, IDataBridge dbconnection, out Int32 recordsaffected); </returns>
-    [Sage.Data.CRE.Payroll.StoredProcedureColumnsAttribute(new string[] {
+    [Sage.LiveCode.CodeSpace.StoredProcedureColumnsAttribute(new string[] {
             "AIGRPID",
             "AIPRID",
             "AILEVEL"})]
-    [Sage.Data.CRE.Payroll.StoredProcedureOriginalQueryAttribute("CREATE PROCEDURE spGetAatrixGroupItemTable(@PRS_AatrixGroupItemTableName String" +
+    [Sage.LiveCode.CodeSpace.StoredProcedureOriginalQueryAttribute("CREATE PROCEDURE spGetAatrixGroupItemTable(@PRS_AatrixGroupItemTableName String" +
         ") AS SELECT AIGRPID, AIPRID, AILEVEL FROM @PRS_AatrixGroupItemTableName<PRS_SYSTEM" +
         "_AATRIX_GROUP_ITEM>")]
-    [Sage.Data.CRE.Payroll.StoredProcedureTableNameAttribute("__paramPRS_AatrixGroupItemTableName<PRS_SYSTEM_AATRIX_GROUP_ITEM>")]
-    [Sage.Data.CRE.Payroll.StoredProcedureCallAttribute("call tspath://shared/Sage.Data.CRE.Payroll.StoredProcedures.dll;Sage.Data.CRE.Payroll.StoredP" +
+    [Sage.LiveCode.CodeSpace.StoredProcedureTableNameAttribute("__paramPRS_AatrixGroupItemTableName<PRS_SYSTEM_AATRIX_GROUP_ITEM>")]
+    [Sage.LiveCode.CodeSpace.StoredProcedureCallAttribute("call tspath://shared/Sage.Data.CRE.Payroll.StoredProcedures.dll;Sage.Data.CRE.Payroll.StoredP" +
         "rocedures;spGetAatrixGroupItemTable [!String:PRS_AatrixGroupItemTableName:Default:@P" +
         "RS_AatrixGroupItemTableName]")]
-    [Sage.Data.CRE.Payroll.StoredProcedureAliasInformationAttribute(new string[] {
+    [Sage.LiveCode.CodeSpace.StoredProcedureAliasInformationAttribute(new string[] {
             "AIGRPID",
             "AIPRID",
             "AILEVEL"}, new string[] {
@@ -113,9 +113,9 @@ namespace Sage.Data.CRE.Payroll {
             "AILEVEL"}, new string[] {
             "__paramPRS_AatrixGroupItemTableName<PRS_SYSTEM_AATRIX_GROUP_ITEM>"}, new string[] {
             "__paramPRS_AatrixGroupItemTableName<PRS_SYSTEM_AATRIX_GROUP_ITEM>"})]
-    public static System.Data.DataSet spGetAatrixGroupItemTable(string __paramPRS_AatrixGroupItemTableName, Sage.Data.CRE.Interfaces.IDataBridge dbconnection, out int recordsaffected) {
+    public static System.Data.DataSet spGetAatrixGroupItemTable(string __paramPRS_AatrixGroupItemTableName, Sage.LiveCode.CodeSpace.IDataBridge dbconnection, out int recordsaffected) {
         if (dbconnection == null) {
-            throw new Sage.Data.CRE.Payroll.StoredProcedureException("Bad Connection");
+            throw new Sage.LiveCode.CodeSpace.StoredProcedureException("Bad Connection");
         }
         System.Data.DataSet dataset = new System.Data.DataSet();
         System.Collections.Specialized.StringCollection selectcolumns = new System.Collections.Specialized.StringCollection();
@@ -130,7 +130,7 @@ namespace Sage.Data.CRE.Payroll {
         System.Data.DataTable datatable = null;
         // This is the same pattern as the group query: only the table key changes, there is no
         // filter, and three columns are read under a read-intent lock.
-        datatable = dbconnection.ExecuteScan("__paramPRS_AatrixGroupItemTableName", "", inputparameters, outputparameters, selectcolumns, aliascolumns, Sage.Data.CRE.Interfaces.LockAction.intenttoread, "");
+        datatable = dbconnection.ExecuteScan("__paramPRS_AatrixGroupItemTableName", "", inputparameters, outputparameters, selectcolumns, aliascolumns, Sage.LiveCode.CodeSpace.LockAction.intenttoread, "");
         dataset.Tables.Add(datatable);
         if (datatable != null) {
             dataset.Tables[0].DefaultView.Sort = "";
@@ -142,18 +142,18 @@ namespace Sage.Data.CRE.Payroll {
     /// Data that was sorted
     /// </summary>
     /// <returns> spGetStateEmployerIds(String __paramPRM_StateEmployerIdsName, IDataBridge dbconnection, out Int32 recordsaffected); </returns>
-    [Sage.Data.CRE.Payroll.StoredProcedureColumnsAttribute(new string[] {
+    [Sage.LiveCode.CodeSpace.StoredProcedureColumnsAttribute(new string[] {
             "TGST",
             "TGSEID1",
             "TGSEID2"})]
-    [Sage.Data.CRE.Payroll.StoredProcedureOriginalQueryAttribute("CREATE PROCEDURE spGetStateEmployerIds(@PRM_StateEmployerIdsName String) AS SE" +
+    [Sage.LiveCode.CodeSpace.StoredProcedureOriginalQueryAttribute("CREATE PROCEDURE spGetStateEmployerIds(@PRM_StateEmployerIdsName String) AS SE" +
         "LECT TGST, TGSEID1, TGSEID2 FROM @PRM_StateEmployerIdsName<PRM_MASTER_STATE_EMPLOY" +
         "ER_ID>")]
-    [Sage.Data.CRE.Payroll.StoredProcedureTableNameAttribute("__paramPRM_StateEmployerIdsName<PRM_MASTER_STATE_EMPLOYER_ID>")]
-    [Sage.Data.CRE.Payroll.StoredProcedureCallAttribute("call tspath://shared/Sage.Data.CRE.Payroll.StoredProcedures.dll;Sage.Data.CRE.Payroll.StoredP" +
+    [Sage.LiveCode.CodeSpace.StoredProcedureTableNameAttribute("__paramPRM_StateEmployerIdsName<PRM_MASTER_STATE_EMPLOYER_ID>")]
+    [Sage.LiveCode.CodeSpace.StoredProcedureCallAttribute("call tspath://shared/Sage.Data.CRE.Payroll.StoredProcedures.dll;Sage.Data.CRE.Payroll.StoredP" +
         "rocedures;spGetStateEmployerIds [!String:PRM_StateEmployerIdsName:Default:@PRM_State" +
         "EmployerIdsName]")]
-    [Sage.Data.CRE.Payroll.StoredProcedureAliasInformationAttribute(new string[] {
+    [Sage.LiveCode.CodeSpace.StoredProcedureAliasInformationAttribute(new string[] {
             "TGST",
             "TGSEID1",
             "TGSEID2"}, new string[] {
@@ -162,9 +162,9 @@ namespace Sage.Data.CRE.Payroll {
             "TGSEID2"}, new string[] {
             "__paramPRM_StateEmployerIdsName<PRM_MASTER_STATE_EMPLOYER_ID>"}, new string[] {
             "__paramPRM_StateEmployerIdsName<PRM_MASTER_STATE_EMPLOYER_ID>"})]
-    public static System.Data.DataSet spGetStateEmployerIds(string __paramPRM_StateEmployerIdsName, Sage.Data.CRE.Interfaces.IDataBridge dbconnection, out int recordsaffected) {
+    public static System.Data.DataSet spGetStateEmployerIds(string __paramPRM_StateEmployerIdsName, Sage.LiveCode.CodeSpace.IDataBridge dbconnection, out int recordsaffected) {
         if (dbconnection == null) {
-            throw new Sage.Data.CRE.Payroll.StoredProcedureException("Bad Connection");
+            throw new Sage.LiveCode.CodeSpace.StoredProcedureException("Bad Connection");
         }
         System.Data.DataSet dataset = new System.Data.DataSet();
         System.Collections.Specialized.StringCollection selectcolumns = new System.Collections.Specialized.StringCollection();
@@ -179,7 +179,7 @@ namespace Sage.Data.CRE.Payroll {
         System.Data.DataTable datatable = null;
         // There is no filter, so every state row in the given table comes back with its two ID
         // columns.
-        datatable = dbconnection.ExecuteScan("__paramPRM_StateEmployerIdsName", "", inputparameters, outputparameters, selectcolumns, aliascolumns, Sage.Data.CRE.Interfaces.LockAction.intenttoread, "");
+        datatable = dbconnection.ExecuteScan("__paramPRM_StateEmployerIdsName", "", inputparameters, outputparameters, selectcolumns, aliascolumns, Sage.LiveCode.CodeSpace.LockAction.intenttoread, "");
         dataset.Tables.Add(datatable);
         if (datatable != null) {
             dataset.Tables[0].DefaultView.Sort = "";
@@ -191,14 +191,14 @@ namespace Sage.Data.CRE.Payroll {
     /// Data that was sorted
     /// </summary>
     /// <returns> spGetEmployeeTable(String __paramPRM_EmployeeTableName, IDataBridge dbconnection, out Int32 recordsaffected); </returns>
-    [Sage.Data.CRE.Payroll.StoredProcedureOriginalQueryAttribute("CREATE PROCEDURE spGetEmployeeTable(@PRM_EmployeeTableName String) AS SELECT E" +
+    [Sage.LiveCode.CodeSpace.StoredProcedureOriginalQueryAttribute("CREATE PROCEDURE spGetEmployeeTable(@PRM_EmployeeTableName String) AS SELECT E" +
         "MPID, ENAME, EOCCUP, ECNTRY, EADDR1, EADDR2, ECITY, ESTATE, EZIP, EFSTATE, EFZIP, E" +
         "EMAIL, EPHONE, ESSN, ESIN, EPGID, EGEND, EBORN, ERACE, EELECW2, ERES2, EWORK2, EWCC" +
         "D, EFSTAT, EPEX, EPAY, EJOB, EEQ, EUNION, ELOCAL, ECLASS, EDEPT, ECCLASS, ESHIFT, E" +
         "MISC1, EMISC2, EPEN, ETPSICK, EHIRE, EHIREQL, EREHIRE, ETERM, ETRMRES, ELROEDT, ESO" +
         "CCDE, EPYGRSS, EYGROSS, EPYDED, EYDED, EPYNET, EYNET, EPYREGH, EYREGH, EPYOTH, EYOTH" +
         ", EACAXMP, EPOLORG FROM @PRM_EmployeeTableName<PRM_MASTER_EMPLOYEE>")]
-    [Sage.Data.CRE.Payroll.StoredProcedureColumnsAttribute(new string[] {
+    [Sage.LiveCode.CodeSpace.StoredProcedureColumnsAttribute(new string[] {
             "EMPID",
             "ENAME",
             "EOCCUP",
@@ -256,11 +256,11 @@ namespace Sage.Data.CRE.Payroll {
             "EYOTH",
             "EACAXMP",
             "EPOLORG"})]
-    [Sage.Data.CRE.Payroll.StoredProcedureTableNameAttribute("__paramPRM_EmployeeTableName<PRM_MASTER_EMPLOYEE>")]
-    [Sage.Data.CRE.Payroll.StoredProcedureCallAttribute("call tspath://shared/Sage.Data.CRE.Payroll.StoredProcedures.dll;Sage.Data.CRE.Payroll.StoredP" +
+    [Sage.LiveCode.CodeSpace.StoredProcedureTableNameAttribute("__paramPRM_EmployeeTableName<PRM_MASTER_EMPLOYEE>")]
+    [Sage.LiveCode.CodeSpace.StoredProcedureCallAttribute("call tspath://shared/Sage.Data.CRE.Payroll.StoredProcedures.dll;Sage.Data.CRE.Payroll.StoredP" +
         "rocedures;spGetEmployeeTable [!String:PRM_EmployeeTableName:Default:@PRM_EmployeeTab" +
         "leName]")]
-    [Sage.Data.CRE.Payroll.StoredProcedureAliasInformationAttribute(new string[] {
+    [Sage.LiveCode.CodeSpace.StoredProcedureAliasInformationAttribute(new string[] {
             "EMPID",
             "ENAME",
             "EOCCUP",
@@ -377,9 +377,9 @@ namespace Sage.Data.CRE.Payroll {
             "EPOLORG"}, new string[] {
             "__paramPRM_EmployeeTableName<PRM_MASTER_EMPLOYEE>"}, new string[] {
             "__paramPRM_EmployeeTableName<PRM_MASTER_EMPLOYEE>"})]
-    public static System.Data.DataSet spGetEmployeeTable(string __paramPRM_EmployeeTableName, Sage.Data.CRE.Interfaces.IDataBridge dbconnection, out int recordsaffected) {
+    public static System.Data.DataSet spGetEmployeeTable(string __paramPRM_EmployeeTableName, Sage.LiveCode.CodeSpace.IDataBridge dbconnection, out int recordsaffected) {
         if (dbconnection == null) {
-            throw new Sage.Data.CRE.Payroll.StoredProcedureException("Bad Connection");
+            throw new Sage.LiveCode.CodeSpace.StoredProcedureException("Bad Connection");
         }
         // This is the widest query in the file. The 57 names below must stay identical, in the
         // same order, to the columns attribute, both alias arrays and the attribute query, or the
@@ -451,7 +451,7 @@ namespace Sage.Data.CRE.Payroll {
         System.Data.DataTable datatable = null;
         // No filter is applied, so this returns every employee row in the named table with all
         // listed columns.
-        datatable = dbconnection.ExecuteScan("__paramPRM_EmployeeTableName", "", inputparameters, outputparameters, selectcolumns, aliascolumns, Sage.Data.CRE.Interfaces.LockAction.intenttoread, "");
+        datatable = dbconnection.ExecuteScan("__paramPRM_EmployeeTableName", "", inputparameters, outputparameters, selectcolumns, aliascolumns, Sage.LiveCode.CodeSpace.LockAction.intenttoread, "");
         dataset.Tables.Add(datatable);
         if (datatable != null) {
             dataset.Tables[0].DefaultView.Sort = "";
@@ -463,25 +463,25 @@ namespace Sage.Data.CRE.Payroll {
     /// Data that was sorted
     /// </summary>
     /// <returns> spGetEmployeeNewHires(String __paramPRM_EmployeeTableName, String __paramstartDate, String __paramendDate, IDataBridge dbconnection, out Int32 recordsaffected); </returns>
-    [Sage.Data.CRE.Payroll.StoredProcedureAliasInformationAttribute(new string[] {
+    [Sage.LiveCode.CodeSpace.StoredProcedureAliasInformationAttribute(new string[] {
             "EMPID"}, new string[] {
             "EMPID"}, new string[] {
             "__paramPRM_EmployeeTableName<PRM_MASTER_EMPLOYEE>"}, new string[] {
             "__paramPRM_EmployeeTableName<PRM_MASTER_EMPLOYEE>"})]
-    [Sage.Data.CRE.Payroll.StoredProcedureTableNameAttribute("__paramPRM_EmployeeTableName<PRM_MASTER_EMPLOYEE>")]
-    [Sage.Data.CRE.Payroll.StoredProcedureCallAttribute("call tspath://shared/Sage.Data.CRE.Payroll.StoredProcedures.dll;Sage.Data.CRE.Payroll.StoredP" +
+    [Sage.LiveCode.CodeSpace.StoredProcedureTableNameAttribute("__paramPRM_EmployeeTableName<PRM_MASTER_EMPLOYEE>")]
+    [Sage.LiveCode.CodeSpace.StoredProcedureCallAttribute("call tspath://shared/Sage.Data.CRE.Payroll.StoredProcedures.dll;Sage.Data.CRE.Payroll.StoredP" +
         "rocedures;spGetEmployeeNewHires [!String:PRM_EmployeeTableName:Default:@PRM_Employee" +
         "TableName], [!String:startDate:Default:@startDate], [!String:endDate:Default:@endDa" +
         "te]")]
-    [Sage.Data.CRE.Payroll.StoredProcedureColumnsAttribute(new string[] {
+    [Sage.LiveCode.CodeSpace.StoredProcedureColumnsAttribute(new string[] {
             "EMPID"})]
-    [Sage.Data.CRE.Payroll.StoredProcedureOriginalQueryAttribute("CREATE PROCEDURE spGetEmployeeNewHires(@PRM_EmployeeTableName String, @startD" +
+    [Sage.LiveCode.CodeSpace.StoredProcedureOriginalQueryAttribute("CREATE PROCEDURE spGetEmployeeNewHires(@PRM_EmployeeTableName String, @startD" +
         "ate String, @endDate String) AS SELECT EMPID FROM @PRM_EmployeeTableName<PRM_MASTER" +
         "_EMPLOYEE> WHERE EHIRE >= @startDate AND EHIRE <= @endDate OR EREHIRE >= @startDate " +
         "AND EREHIRE <= @endDate")]
-    public static System.Data.DataSet spGetEmployeeNewHires(string __paramPRM_EmployeeTableName, string __paramstartDate, string __paramendDate, Sage.Data.CRE.Interfaces.IDataBridge dbconnection, out int recordsaffected) {
+    public static System.Data.DataSet spGetEmployeeNewHires(string __paramPRM_EmployeeTableName, string __paramstartDate, string __paramendDate, Sage.LiveCode.CodeSpace.IDataBridge dbconnection, out int recordsaffected) {
         if (dbconnection == null) {
-            throw new Sage.Data.CRE.Payroll.StoredProcedureException("Bad Connection");
+            throw new Sage.LiveCode.CodeSpace.StoredProcedureException("Bad Connection");
         }
         System.Data.DataSet dataset = new System.Data.DataSet();
         System.Collections.Specialized.StringCollection selectcolumns = new System.Collections.Specialized.StringCollection();
@@ -503,7 +503,7 @@ namespace Sage.Data.CRE.Payroll {
         // __param key. Each __param token must appear as a key in inputparameters. Start and end
         // bounds are inclusive on both sides of each range.
         datatable = dbconnection.ExecuteScan("__paramPRM_EmployeeTableName", " EHIRE >= __paramstartDate   AND   EHIRE <= __paramendDate   OR   EREHIRE >= __param" +
-                "startDate   AND   EREHIRE <= __paramendDate ", inputparameters, outputparameters, selectcolumns, aliascolumns, Sage.Data.CRE.Interfaces.LockAction.intenttoread, "");
+                "startDate   AND   EREHIRE <= __paramendDate ", inputparameters, outputparameters, selectcolumns, aliascolumns, Sage.LiveCode.CodeSpace.LockAction.intenttoread, "");
         dataset.Tables.Add(datatable);
         if (datatable != null) {
             dataset.Tables[0].DefaultView.Sort = "";
@@ -515,25 +515,25 @@ namespace Sage.Data.CRE.Payroll {
     /// Data that was sorted
     /// </summary>
     /// <returns> spGetEmployeeNewHiresForState(String __paramPRM_EmployeeTableName, String __paramreportingState, String __paramstartDate, String __paramendDate, IDataBridge dbconnection, out Int32 recordsaffected); </returns>
-    [Sage.Data.CRE.Payroll.StoredProcedureColumnsAttribute(new string[] {
+    [Sage.LiveCode.CodeSpace.StoredProcedureColumnsAttribute(new string[] {
             "EMPID"})]
-    [Sage.Data.CRE.Payroll.StoredProcedureTableNameAttribute("__paramPRM_EmployeeTableName<PRM_MASTER_EMPLOYEE>")]
-    [Sage.Data.CRE.Payroll.StoredProcedureCallAttribute("call tspath://shared/Sage.Data.CRE.Payroll.StoredProcedures.dll;Sage.Data.CRE.Payroll.StoredP" +
+    [Sage.LiveCode.CodeSpace.StoredProcedureTableNameAttribute("__paramPRM_EmployeeTableName<PRM_MASTER_EMPLOYEE>")]
+    [Sage.LiveCode.CodeSpace.StoredProcedureCallAttribute("call tspath://shared/Sage.Data.CRE.Payroll.StoredProcedures.dll;Sage.Data.CRE.Payroll.StoredP" +
         "rocedures;spGetEmployeeNewHiresForState [!String:PRM_EmployeeTableName:Default:@PRM_" +
         "EmployeeTableName], [!String:reportingState:Default:@reportingState], [!String:start" +
         "Date:Default:@startDate], [!String:endDate:Default:@endDate]")]
-    [Sage.Data.CRE.Payroll.StoredProcedureAliasInformationAttribute(new string[] {
+    [Sage.LiveCode.CodeSpace.StoredProcedureAliasInformationAttribute(new string[] {
             "EMPID"}, new string[] {
             "EMPID"}, new string[] {
             "__paramPRM_EmployeeTableName<PRM_MASTER_EMPLOYEE>"}, new string[] {
             "__paramPRM_EmployeeTableName<PRM_MASTER_EMPLOYEE>"})]
-    [Sage.Data.CRE.Payroll.StoredProcedureOriginalQueryAttribute("CREATE PROCEDURE spGetEmployeeNewHiresForState(@PRM_EmployeeTableName String, " +
+    [Sage.LiveCode.CodeSpace.StoredProcedureOriginalQueryAttribute("CREATE PROCEDURE spGetEmployeeNewHiresForState(@PRM_EmployeeTableName String, " +
         "@reportingState String, @startDate String, @endDate String) AS SELECT EMPID FROM @P" +
         "RM_EmployeeTableName<PRM_MASTER_EMPLOYEE> WHERE EWORK2 = @reportingState AND EHIRE " +
         ">= @startDate AND EHIRE <= @endDate OR EREHIRE >= @startDate AND EREHIRE <= @endDate")]
-    public static System.Data.DataSet spGetEmployeeNewHiresForState(string __paramPRM_EmployeeTableName, string __paramreportingState, string __paramstartDate, string __paramendDate, Sage.Data.CRE.Interfaces.IDataBridge dbconnection, out int recordsaffected) {
+    public static System.Data.DataSet spGetEmployeeNewHiresForState(string __paramPRM_EmployeeTableName, string __paramreportingState, string __paramstartDate, string __paramendDate, Sage.LiveCode.CodeSpace.IDataBridge dbconnection, out int recordsaffected) {
         if (dbconnection == null) {
-            throw new Sage.Data.CRE.Payroll.StoredProcedureException("Bad Connection");
+            throw new Sage.LiveCode.CodeSpace.StoredProcedureException("Bad Connection");
         }
         System.Data.DataSet dataset = new System.Data.DataSet();
         System.Collections.Specialized.StringCollection selectcolumns = new System.Collections.Specialized.StringCollection();
@@ -552,7 +552,7 @@ namespace Sage.Data.CRE.Payroll {
         // The filter text must stay token-for-token in step with the attribute query. The
         // reporting-state test and both date ranges all refer to keys added below.
         datatable = dbconnection.ExecuteScan("__paramPRM_EmployeeTableName", " EWORK2 = __paramreportingState   AND   EHIRE >= __paramstartDate   AND   EHIRE <= __par" +
-                "amendDate   OR   EREHIRE >= __paramstartDate   AND   EREHIRE <= __paramendDate ", inputparameters, outputparameters, selectcolumns, aliascolumns, Sage.Data.CRE.Interfaces.LockAction.intenttoread, "");
+                "amendDate   OR   EREHIRE >= __paramstartDate   AND   EREHIRE <= __paramendDate ", inputparameters, outputparameters, selectcolumns, aliascolumns, Sage.LiveCode.CodeSpace.LockAction.intenttoread, "");
         dataset.Tables.Add(datatable);
         if (datatable != null) {
             dataset.Tables[0].DefaultView.Sort = "";
@@ -564,23 +564,23 @@ namespace Sage.Data.CRE.Payroll {
     /// Data that was sorted
     /// </summary>
     /// <returns> spGetEmployeeACAAllocHours(String __paramPRM_ACAAllocHoursTableName, String __parampayrollYear, IDataBridge dbconnection, out Int32 recordsaffected); </returns>
-    [Sage.Data.CRE.Payroll.StoredProcedureAliasInformationAttribute(new string[] {
+    [Sage.LiveCode.CodeSpace.StoredProcedureAliasInformationAttribute(new string[] {
             "*"}, new string[] {
             "*"}, new string[] {
             "__paramPRM_ACAAllocHoursTableName<PRM_MASTER_EMPLOYEE_ACA_ALLOC_HOURS>"}, new string[] {
             "__paramPRM_ACAAllocHoursTableName<PRM_MASTER_EMPLOYEE_ACA_ALLOC_HOURS>"})]
-    [Sage.Data.CRE.Payroll.StoredProcedureTableNameAttribute("__paramPRM_ACAAllocHoursTableName<PRM_MASTER_EMPLOYEE_ACA_ALLOC_HOURS>")]
-    [Sage.Data.CRE.Payroll.StoredProcedureCallAttribute("call tspath://shared/Sage.Data.CRE.Payroll.StoredProcedures.dll;Sage.Data.CRE.Payroll.StoredP" +
+    [Sage.LiveCode.CodeSpace.StoredProcedureTableNameAttribute("__paramPRM_ACAAllocHoursTableName<PRM_MASTER_EMPLOYEE_ACA_ALLOC_HOURS>")]
+    [Sage.LiveCode.CodeSpace.StoredProcedureCallAttribute("call tspath://shared/Sage.Data.CRE.Payroll.StoredProcedures.dll;Sage.Data.CRE.Payroll.StoredP" +
         "rocedures;spGetEmployeeACAAllocHours [!String:PRM_ACAAllocHoursTableName:Default:@PRM" +
         "_ACAAllocHoursTableName], [!String:payrollYear:Default:@payrollYear]")]
-    [Sage.Data.CRE.Payroll.StoredProcedureOriginalQueryAttribute("CREATE PROCEDURE spGetEmployeeACAAllocHours(@PRM_ACAAllocHoursTableName Strin" +
+    [Sage.LiveCode.CodeSpace.StoredProcedureOriginalQueryAttribute("CREATE PROCEDURE spGetEmployeeACAAllocHours(@PRM_ACAAllocHoursTableName Strin" +
         "g, @payrollYear String) AS SELECT * FROM @PRM_ACAAllocHoursTableName<PRM_MASTER_EMPLO" +
         "YEE_ACA_ALLOC_HOURS> WHERE ACPRYR = @payrollYear")]
-    [Sage.Data.CRE.Payroll.StoredProcedureColumnsAttribute(new string[] {
+    [Sage.LiveCode.CodeSpace.StoredProcedureColumnsAttribute(new string[] {
             "*"})]
-    public static System.Data.DataSet spGetEmployeeACAAllocHours(string __paramPRM_ACAAllocHoursTableName, string __parampayrollYear, Sage.Data.CRE.Interfaces.IDataBridge dbconnection, out int recordsaffected) {
+    public static System.Data.DataSet spGetEmployeeACAAllocHours(string __paramPRM_ACAAllocHoursTableName, string __parampayrollYear, Sage.LiveCode.CodeSpace.IDataBridge dbconnection, out int recordsaffected) {
         if (dbconnection == null) {
-            throw new Sage.Data.CRE.Payroll.StoredProcedureException("Bad Connection");
+            throw new Sage.LiveCode.CodeSpace.StoredProcedureException("Bad Connection");
         }
         System.Data.DataSet dataset = new System.Data.DataSet();
         System.Collections.Specialized.StringCollection selectcolumns = new System.Collections.Specialized.StringCollection();
@@ -597,7 +597,7 @@ namespace Sage.Data.CRE.Payroll {
         System.Data.DataTable datatable = null;
         // Rows are limited to the single payroll year passed in. An exact equality test means the
         // year string must match the stored form.
-        datatable = dbconnection.ExecuteScan("__paramPRM_ACAAllocHoursTableName", " ACPRYR = __parampayrollYear ", inputparameters, outputparameters, selectcolumns, aliascolumns, Sage.Data.CRE.Interfaces.LockAction.intenttoread, "");
+        datatable = dbconnection.ExecuteScan("__paramPRM_ACAAllocHoursTableName", " ACPRYR = __parampayrollYear ", inputparameters, outputparameters, selectcolumns, aliascolumns, Sage.LiveCode.CodeSpace.LockAction.intenttoread, "");
         dataset.Tables.Add(datatable);
         if (datatable != null) {
             dataset.Tables[0].DefaultView.Sort = "";
@@ -609,23 +609,23 @@ namespace Sage.Data.CRE.Payroll {
     /// Data that was sorted
     /// </summary>
     /// <returns> spGetEmployeeACADependents(String __paramPRM_ACADependentsTableName, String __parampayrollYear, IDataBridge dbconnection, out Int32 recordsaffected); </returns>
-    [Sage.Data.CRE.Payroll.StoredProcedureOriginalQueryAttribute("CREATE PROCEDURE spGetEmployeeACADependents(@PRM_ACADependentsTableName String" +
+    [Sage.LiveCode.CodeSpace.StoredProcedureOriginalQueryAttribute("CREATE PROCEDURE spGetEmployeeACADependents(@PRM_ACADependentsTableName String" +
         ", @payrollYear String) AS SELECT * FROM @PRM_ACADependentsTableName<PRM_MASTER_EMPLO" +
         "YEE_ACA_DEPENDENT> WHERE DPPRYR = @payrollYear")]
-    [Sage.Data.CRE.Payroll.StoredProcedureAliasInformationAttribute(new string[] {
+    [Sage.LiveCode.CodeSpace.StoredProcedureAliasInformationAttribute(new string[] {
             "*"}, new string[] {
             "*"}, new string[] {
             "__paramPRM_ACADependentsTableName<PRM_MASTER_EMPLOYEE_ACA_DEPENDENT>"}, new string[] {
             "__paramPRM_ACADependentsTableName<PRM_MASTER_EMPLOYEE_ACA_DEPENDENT>"})]
-    [Sage.Data.CRE.Payroll.StoredProcedureColumnsAttribute(new string[] {
+    [Sage.LiveCode.CodeSpace.StoredProcedureColumnsAttribute(new string[] {
             "*"})]
-    [Sage.Data.CRE.Payroll.StoredProcedureTableNameAttribute("__paramPRM_ACADependentsTableName<PRM_MASTER_EMPLOYEE_ACA_DEPENDENT>")]
-    [Sage.Data.CRE.Payroll.StoredProcedureCallAttribute("call tspath://shared/Sage.Data.CRE.Payroll.StoredProcedures.dll;Sage.Data.CRE.Payroll.StoredP" +
+    [Sage.LiveCode.CodeSpace.StoredProcedureTableNameAttribute("__paramPRM_ACADependentsTableName<PRM_MASTER_EMPLOYEE_ACA_DEPENDENT>")]
+    [Sage.LiveCode.CodeSpace.StoredProcedureCallAttribute("call tspath://shared/Sage.Data.CRE.Payroll.StoredProcedures.dll;Sage.Data.CRE.Payroll.StoredP" +
         "rocedures;spGetEmployeeACADependents [!String:PRM_ACADependentsTableName:Default:@PRM" +
         "_ACADependentsTableName], [!String:payrollYear:Default:@payrollYear]")]
-    public static System.Data.DataSet spGetEmployeeACADependents(string __paramPRM_ACADependentsTableName, string __parampayrollYear, Sage.Data.CRE.Interfaces.IDataBridge dbconnection, out int recordsaffected) {
+    public static System.Data.DataSet spGetEmployeeACADependents(string __paramPRM_ACADependentsTableName, string __parampayrollYear, Sage.LiveCode.CodeSpace.IDataBridge dbconnection, out int recordsaffected) {
         if (dbconnection == null) {
-            throw new Sage.Data.CRE.Payroll.StoredProcedureException("Bad Connection");
+            throw new Sage.LiveCode.CodeSpace.StoredProcedureException("Bad Connection");
         }
         System.Data.DataSet dataset = new System.Data.DataSet();
         // This list is left empty on purpose so that every dependent column is returned, in line
@@ -640,7 +640,7 @@ namespace Sage.Data.CRE.Payroll {
         System.Data.DataTable datatable = null;
         // This has the same shape as the allocated-hours query: all columns, with rows restricted
         // to the payroll year held in DPPRYR.
-        datatable = dbconnection.ExecuteScan("__paramPRM_ACADependentsTableName", " DPPRYR = __parampayrollYear ", inputparameters, outputparameters, selectcolumns, aliascolumns, Sage.Data.CRE.Interfaces.LockAction.intenttoread, "");
+        datatable = dbconnection.ExecuteScan("__paramPRM_ACADependentsTableName", " DPPRYR = __parampayrollYear ", inputparameters, outputparameters, selectcolumns, aliascolumns, Sage.LiveCode.CodeSpace.LockAction.intenttoread, "");
         dataset.Tables.Add(datatable);
         if (datatable != null) {
             dataset.Tables[0].DefaultView.Sort = "";
@@ -652,20 +652,20 @@ namespace Sage.Data.CRE.Payroll {
     /// Data that was sorted
     /// </summary>
     /// <returns> spGetFilteredCurrentCheckTaxTable(String __paramPRT_CUR_CheckTaxTableName, String __paramEmpId, Int16 __paramLevel, String __paramState, String __paramExcludeTax, String __paramPP_Start, String __paramPP_End, IDataBridge dbconnection, out Int32 recordsaffected); </returns>
-    [Sage.Data.CRE.Payroll.StoredProcedureTableNameAttribute("__paramPRT_CUR_CheckTaxTableName<PRT_CURRENT_CHECK_TAX>")]
-    [Sage.Data.CRE.Payroll.StoredProcedureCallAttribute("call tspath://shared/Sage.Data.CRE.Payroll.StoredProcedures.dll;Sage.Data.CRE.Payroll.StoredP" +
+    [Sage.LiveCode.CodeSpace.StoredProcedureTableNameAttribute("__paramPRT_CUR_CheckTaxTableName<PRT_CURRENT_CHECK_TAX>")]
+    [Sage.LiveCode.CodeSpace.StoredProcedureCallAttribute("call tspath://shared/Sage.Data.CRE.Payroll.StoredProcedures.dll;Sage.Data.CRE.Payroll.StoredP" +
         "rocedures;spGetFilteredCurrentCheckTaxTable [!String:PRT_CUR_CheckTaxTableName:Defau" +
         "lt:@PRT_CUR_CheckTaxTableName], [!String:EmpId:Default:@EmpId], [!Int16:Level:Default" +
         ":@Level], [!String:State:Default:@State], [!String:ExcludeTax:Default:@ExcludeTax], " +
         "[!String:PP_Start:Default:@PP_Start], [!String:PP_End:Default:@PP_End]")]
-    [Sage.Data.CRE.Payroll.StoredProcedureColumnsAttribute(new string[] {
+    [Sage.LiveCode.CodeSpace.StoredProcedureColumnsAttribute(new string[] {
             "CTEMPID",
             "CTPEDT",
             "CTTXID",
             "CTLEV",
             "CTSUBJ",
             "CTRESST"})]
-    [Sage.Data.CRE.Payroll.StoredProcedureAliasInformationAttribute(new string[] {
+    [Sage.LiveCode.CodeSpace.StoredProcedureAliasInformationAttribute(new string[] {
             "CTEMPID",
             "CTPEDT",
             "CTTXID",
@@ -680,15 +680,15 @@ namespace Sage.Data.CRE.Payroll {
             "CTRESST"}, new string[] {
             "__paramPRT_CUR_CheckTaxTableName<PRT_CURRENT_CHECK_TAX>"}, new string[] {
             "__paramPRT_CUR_CheckTaxTableName<PRT_CURRENT_CHECK_TAX>"})]
-    [Sage.Data.CRE.Payroll.StoredProcedureOriginalQueryAttribute("CREATE PROCEDURE spGetFilteredCurrentCheckTaxTable(@PRT_CUR_CheckTaxTableName S" +
+    [Sage.LiveCode.CodeSpace.StoredProcedureOriginalQueryAttribute("CREATE PROCEDURE spGetFilteredCurrentCheckTaxTable(@PRT_CUR_CheckTaxTableName S" +
         "tring, @EmpId String, @Level System.Int16, @State String, @ExcludeTax String, @PP_S" +
         "tart String, @PP_End String) AS SELECT CTEMPID, CTPEDT, CTTXID, CTLEV, CTSUBJ, CTRESST " +
         "FROM @PRT_CUR_CheckTaxTableName<PRT_CURRENT_CHECK_TAX> WHERE CTEMPID = @EmpId AND CTL" +
         "EV = @Level AND CTRESST = @State AND CTPEDT >= @PP_Start AND CTPEDT <= @PP_End AND C" +
         "TTXID <> @ExcludeTax")]
-    public static System.Data.DataSet spGetFilteredCurrentCheckTaxTable(string __paramPRT_CUR_CheckTaxTableName, string __paramEmpId, short __paramLevel, string __paramState, string __paramExcludeTax, string __paramPP_Start, string __paramPP_End, Sage.Data.CRE.Interfaces.IDataBridge dbconnection, out int recordsaffected) {
+    public static System.Data.DataSet spGetFilteredCurrentCheckTaxTable(string __paramPRT_CUR_CheckTaxTableName, string __paramEmpId, short __paramLevel, string __paramState, string __paramExcludeTax, string __paramPP_Start, string __paramPP_End, Sage.LiveCode.CodeSpace.IDataBridge dbconnection, out int recordsaffected) {
         if (dbconnection == null) {
-            throw new Sage.Data.CRE.Payroll.StoredProcedureException("Bad Connection");
+            throw new Sage.LiveCode.CodeSpace.StoredProcedureException("Bad Connection");
         }
         System.Data.DataSet dataset = new System.Data.DataSet();
         System.Collections.Specialized.StringCollection selectcolumns = new System.Collections.Specialized.StringCollection();
@@ -721,7 +721,7 @@ namespace Sage.Data.CRE.Payroll {
         // are inclusive, and one tax ID is excluded by inequality.
         datatable = dbconnection.ExecuteScan("__paramPRT_CUR_CheckTaxTableName", " CTEMPID = __paramEmpId   AND   CTLEV = __paramLevel   AND   CTRESST = __paramState" +
                 "   AND   CTPEDT >= __paramPP_Start   AND   CTPEDT <= __paramPP_End   AND   CTTXID <> __" +
-                "paramExcludeTax ", inputparameters, outputparameters, selectcolumns, aliascolumns, Sage.Data.CRE.Interfaces.LockAction.intenttoread, "");
+                "paramExcludeTax ", inputparameters, outputparameters, selectcolumns, aliascolumns, Sage.LiveCode.CodeSpace.LockAction.intenttoread, "");
         dataset.Tables.Add(datatable);
         if (datatable != null) {
             dataset.Tables[0].DefaultView.Sort = "";

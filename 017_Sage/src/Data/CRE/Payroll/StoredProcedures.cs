@@ -1,6 +1,7 @@
 using System;
 using System.Data;
 using System.Collections;
+using Sage.LiveCode.CodeSpace;
 
 namespace Sage.Data.CRE.Payroll
 {    
@@ -11,7 +12,7 @@ namespace Sage.Data.CRE.Payroll
     /// attributes and the columns added in the method body must name the same columns in the same
     /// order.
     /// </summary>
-    public class StoredProcedures
+    public partial class StoredProcedures
     {   
 	    /// <summary>
 	    /// Reads the state settings and the period, quarter and year totals from

@@ -1,0 +1,113 @@
+using System;
+using System.Data;
+using System.Linq;
+using Sage.Data.CRE.Payroll;
+using Sage.LiveCode.CodeSpace;
+using Xunit;
+
+public class StoredProcedureTests
+{
+    static DataTable Table(DataSet data, string name, params string[] columns)
+    {
+        DataTable table = data.Tables.Add(name);
+        foreach (string column in columns)
+        {
+            table.Columns.Add(column);
+        }
+        return table;
+    }
+
+    [Fact]
+    public void FilteredScanBindsParameters()
+    {
+        var data = new DataSet();
+        DataTable pay = Table(data, "PRM_MASTER_EMPLOYEE_PAY", "EPEMPID", "EPPAYID", "EPAMT", "EPRATE");
+        pay.Rows.Add("E1", "SAL", "1000", "1");
+        pay.Rows.Add("E1", "HRLY", "20", "1");
+        pay.Rows.Add("O'Neil", "SAL", "2000", "1");
+        int affected;
+        DataSet result = StoredProcedures.spGetEmployeeSalaryAmount("PRM_MASTER_EMPLOYEE_PAY", "O'Neil", "SAL", new DataSetDataBridge(data), out affected);
+        Assert.Equal(1, affected);
+        Assert.Equal("2000", result.Tables[0].Rows[0]["EPAMT"]);
+    }
+
+    [Fact]
+    public void TableNamedByParameterReturnsAllRowsOfIt()
+    {
+        var data = new DataSet();
+        DataTable groups = Table(data, "PRS_SYSTEM_AATRIX_GROUP", "AXGRPID", "AXGDESC", "AXSTATE", "AXTYPE", "AXEMPID", "AXW2DES", "AXSUBJ", "AXACTIV", "EXTRA");
+        groups.Rows.Add("G1", "Group 1", "CA", "1", "E", "W", "S", "1", "x");
+        groups.Rows.Add("G2", "Group 2", "NY", "1", "E", "W", "S", "0", "y");
+        int affected;
+        DataSet result = StoredProcedures.spGetAatrixGroupTable("PRS_SYSTEM_AATRIX_GROUP", new DataSetDataBridge(data), out affected);
+        Assert.Equal(2, affected);
+        Assert.Equal(8, result.Tables[0].Columns.Count);
+        Assert.Equal("G2", result.Tables[0].Rows[1]["AXGRPID"]);
+    }
+
+    [Fact]
+    public void StructureScanGivesColumnsAndNoRows()
+    {
+        var attribute = (StoredProcedureColumnsAttribute)typeof(StoredProcedures).GetMethod("spEmployeeStatesTableStructure")
+            .GetCustomAttributes(typeof(StoredProcedureColumnsAttribute), false)[0];
+        var data = new DataSet();
+        DataTable states = Table(data, "PRM_MASTER_EMPLOYEE_STATE", attribute.Columns);
+        states.Rows.Add(states.NewRow());
+        int affected;
+        DataSet result = StoredProcedures.spEmployeeStatesTableStructure(new DataSetDataBridge(data), out affected);
+        Assert.Equal(0, affected);
+        Assert.Equal(attribute.Columns, result.Tables[0].Columns.Cast<DataColumn>().Select(c => c.ColumnName).ToArray());
+        Assert.Equal(0, result.Tables[0].Rows.Count);
+    }
+
+    [Fact]
+    public void CountReplacesRowsWithCountResults()
+    {
+        var data = new DataSet();
+        DataTable hours = Table(data, "PRM_MASTER_EMPLOYEE_ACA_ALLOC_HOURS", "EMPID", "ACPRYR", "ACSLFIN");
+        hours.Columns["ACSLFIN"].DataType = typeof(int);
+        hours.Rows.Add("E1", "2026", 1);
+        hours.Rows.Add("E2", "2026", 0);
+        hours.Rows.Add("E3", "2026", 1);
+        hours.Rows.Add("E4", "2025", 1);
+        int affected;
+        DataSet result = StoredProcedures.spGetSelfInsuredEmployeesCount("PRM_MASTER_EMPLOYEE_ACA_ALLOC_HOURS", "2026", new DataSetDataBridge(data), out affected);
+        Assert.Equal(2, affected);
+        Assert.Equal(2, Convert.ToInt32(result.Tables[0].Rows[0]["COUNT_RESULTS"]));
+    }
+
+    [Fact]
+    public void DistinctRemovesRepeats()
+    {
+        var data = new DataSet();
+        DataTable taxes = Table(data, "PRM_MASTER_EMPLOYEE_TAX", "ETEMPID", "ETTXID");
+        taxes.Rows.Add("E1", "FED");
+        taxes.Rows.Add("E2", "FED");
+        taxes.Rows.Add("E2", "CA");
+        int affected;
+        DataSet result = StoredProcedures.spGetDistinctEmployeeTaxIds("PRM_MASTER_EMPLOYEE_TAX", new DataSetDataBridge(data), out affected);
+        Assert.Equal(2, affected);
+        Assert.Equal(new[] { "FED", "CA" }, result.Tables[0].Rows.Cast<DataRow>().Select(r => (string)r["ETTXID"]).ToArray());
+    }
+
+    [Fact]
+    public void UpdateWritesTheValue()
+    {
+        var data = new DataSet();
+        Table(data, "PRM_MASTER_PAYROLL_CONTROLS", "LASTBAT", "CURYR").Rows.Add("B0001", "2026");
+        var bridge = new DataSetDataBridge(data);
+        int affected;
+        Assert.Null(StoredProcedures.spLastPRBatch_UPDATE("B0002", bridge, out affected));
+        Assert.Equal(1, affected);
+        DataSet read = StoredProcedures.spLastPRBatch(bridge, out affected);
+        Assert.Equal("B0002", read.Tables[0].Rows[0]["LASTBAT"]);
+    }
+
+    [Fact]
+    public void NullBridgeIsABadConnection()
+    {
+        int affected;
+        var error = Assert.Throws<StoredProcedureException>(() => StoredProcedures.spLastPRBatch(null, out affected));
+        Assert.Equal("Bad Connection", error.Message);
+    }
+}
