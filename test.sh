@@ -2,7 +2,7 @@
 # The test command: installs what a fresh machine lacks, builds the solution, runs the tests under Mono and Xvfb.
 set -euo pipefail
 cd "$(dirname "$0")"
-packages="mono-complete xvfb xauth"
+packages="mono-complete xvfb xauth unixodbc unixodbc-dev gcc"
 missing=""
 for p in $packages; do dpkg -s "$p" >/dev/null 2>&1 || missing="$missing $p"; done
 if [ -n "$missing" ]; then
@@ -12,6 +12,10 @@ if [ -n "$missing" ]; then
 fi
 dotnet build Backend.sln -c Release -nologo -v q
 export MONO_IOMAP=all
+# The run's own ODBC configuration, never the machine's, and the stand-in driver's setup library.
+export ODBCSYSINI="$PWD/tests/bin/odbc" ODBCINI="$PWD/tests/bin/odbc/odbc.ini"
+mkdir -p "$ODBCSYSINI"
+gcc -shared -fPIC stubs/odbc_driver_setup.c -o "$ODBCSYSINI/libodbcdriversetup.so" -lodbcinst
 nuget=$(dotnet nuget locals global-packages -l | sed 's/^global-packages: //')
 set +e
 xvfb-run -a mono "$nuget/xunit.runner.console/2.9.3/tools/net48/xunit.console.exe" tests/bin/Release/net48/Backend.Tests.dll -noshadow | tee /tmp/backend-tests.log

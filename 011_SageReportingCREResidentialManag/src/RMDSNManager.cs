@@ -6,7 +6,9 @@ namespace Sage.Reporting.CRE.ResidentialManagement
     [GuidAttribute("40DFC3FB-E975-44d0-AE91-97EEB82D25E9")]
     public class RMDSNManager : IRMDSNManager, IDisposable
 	{
-        [DllImport("odbccp32.dll")]
+        // The wide entry point keeps the attribute list's NUL separators, which Mono's ANSI string
+        // marshalling cuts at the first NUL.
+        [DllImport("odbccp32.dll", CharSet = CharSet.Unicode, EntryPoint = "SQLConfigDataSourceW")]
         private static extern bool SQLConfigDataSource(int hWnd, int fRequest, string lpszDriver, string lpszAttributes);
 
         private const int ODBC_ADD_DSN = 1;
