@@ -10,7 +10,7 @@ if [ -n "$missing" ]; then
   apt-get update -qq
   apt-get install -y -qq $missing >/dev/null
 fi
-dotnet build Backend.sln -c Release -nologo -v q
+dotnet build Backend.sln -c Release -nologo -v q -clp:ErrorsOnly
 export MONO_IOMAP=all
 # The run's own ODBC configuration, never the machine's, and the stand-in driver's setup library.
 export ODBCSYSINI="$PWD/tests/bin/odbc" ODBCINI="$PWD/tests/bin/odbc/odbc.ini"

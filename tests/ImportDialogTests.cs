@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using System.Linq;
 using System.Windows.Forms;
 using Sage.Business.CRE.ResidentialManagement;
 using Sage.Windows.Forms.CRE.ResidentialManagement;
@@ -37,27 +36,11 @@ public class ImportDialogTests
     // message box that opens is answered with the given button.
     static bool Run(frmImport form, Action<frmImport> user, DialogResult answer, out int boxes)
     {
-        int answered = 0;
-        var timer = new Timer { Interval = 50 };
-        timer.Tick += (s, e) =>
-        {
-            foreach (Form box in Application.OpenForms.Cast<Form>().Where(f => f != form && f.Visible).ToList())
-            {
-                answered++;
-                box.DialogResult = answer;
-            }
-        };
-        form.Shown += (s, e) => { timer.Start(); user(form); };
-        try
-        {
-            return form.vbShowDialog();
-        }
-        finally
-        {
-            timer.Dispose();
-            form.Dispose();
-            boxes = answered;
-        }
+        bool result = false;
+        form.Shown += (s, e) => user(form);
+        boxes = Suite.Answering(answer, () => result = form.vbShowDialog(), form);
+        form.Dispose();
+        return result;
     }
 
     static void Start(frmImport form, string import)

@@ -3,9 +3,7 @@ using System.Data;
 using System.Text;
 using System.IO;
 
-using Sage.Messaging.CRE.ResidentialManagement.RMTSMessaging;
 using Sage.Messaging.CRE.ResidentialManagement.RMApplicationInterface;
-using Sage.Messaging.CRE.ResidentialManagement.RMMessaging;
 using System.Windows.Forms;
 using System.Reflection;
 using System.Diagnostics;
