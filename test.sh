@@ -18,7 +18,7 @@ mkdir -p "$ODBCSYSINI"
 gcc -shared -fPIC stubs/odbc_driver_setup.c -o "$ODBCSYSINI/libodbcdriversetup.so" -lodbcinst
 nuget=$(dotnet nuget locals global-packages -l | sed 's/^global-packages: //')
 set +e
-xvfb-run -a mono "$nuget/xunit.runner.console/2.9.3/tools/net48/xunit.console.exe" tests/bin/Release/net48/Backend.Tests.dll -noshadow | tee /tmp/backend-tests.log
+timeout 1800 xvfb-run -a mono "$nuget/xunit.runner.console/2.9.3/tools/net48/xunit.console.exe" tests/bin/Release/net48/Backend.Tests.dll -noshadow | tee /tmp/backend-tests.log
 rc=${PIPESTATUS[0]}
 set -e
 grep -o 'Total: [0-9]*, Errors: [0-9]*, Failed: [0-9]*, Skipped: [0-9]*' /tmp/backend-tests.log | tail -1 |

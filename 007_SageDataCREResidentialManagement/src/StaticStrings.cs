@@ -8,6 +8,7 @@ namespace Sage.Data.CRE.ResidentialManagement
         /// Names the filled table and the table that setDataFolderSettings writes back.
         /// </summary>
         public const string TABLE_TS_OFFICE = "tblTS_Office";//The table being referred to
+        public const string COLUMN_DATAFOLDER = "DataFolder";//The office row's data folder, as DataFolderSchema.sql creates it
 
     }
 
