@@ -1,5 +1,4 @@
 using Sage.AOF;
-using Sage.AOF.WorkingSetEnumeration;
 using System;
 using System.Data;
 using System.Threading;

@@ -2,11 +2,9 @@ using System;
 using System.Collections;
 using System.ComponentModel;
 using Sage.Business.CRE.Payroll.Agents;
-using Sage.Business.CRE.Payroll.Interfaces;
 
 using Sage.AOF;
 using System.Collections.Specialized;
-using Sage.AOF.DataValidation.AgentFactoryConstants;
 
 namespace Sage.Business.CRE.Payroll.AgentFactories
 {
@@ -157,6 +155,16 @@ namespace Sage.Business.CRE.Payroll.AgentFactories
             // A deduction row needs both the employee ID and the deduction ID.
             requiredFields.Add("EDEMPID");
             requiredFields.Add("EDDEDID");
+        }
+
+        /// <summary>
+        /// The deduction ID's PRDeductionIDs row (MDTYPE, MDCALC) for @deductionID, which the
+        /// deductions management agent looks up.
+        /// </summary>
+        [AgentId("PRDeduction_GetCommand")]
+        public IAgent PRDeduction_GetCommand()
+        {
+            return NewGetDataAgent("PRDeductionIDs", "PRDeductionIDs");
         }
 
         #endregion //Employee Deductions

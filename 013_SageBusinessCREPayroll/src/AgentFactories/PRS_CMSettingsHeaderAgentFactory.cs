@@ -1,6 +1,5 @@
 using Sage.AOF;
 using Sage.Business.CRE.Payroll.Agents;
-using Sage.Business.CRE.Payroll.Interfaces;
 
 namespace Sage.Business.CRE.Payroll.AgentFactories
 {

@@ -1,5 +1,4 @@
 using Sage.Business.CRE.Payroll.Agents;
-using Sage.Business.CRE.Payroll.Interfaces;
 using Sage.AOF;
 using Sage.CRE.Payroll.Public;
 

@@ -3,8 +3,6 @@ using System.Collections;
 using System.Data;
 using System.Threading;
 using Sage.Business.CRE.Payroll.Common;
-using Sage.Business.AOF;
-using Sage.Business.CRE.Payroll.Interfaces;
 using Sage.Business.Shared.GovernmentFields;
 using Sage.Data.CRE.Payroll;
 using Sage.AOF;

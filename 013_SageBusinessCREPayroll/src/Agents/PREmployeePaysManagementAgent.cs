@@ -3,11 +3,11 @@ using System.Collections;
 using System.Data;
 using System.Xml;
 using Sage.AOF;
-using Sage.Business.AOF;
 using Sage.Data.AOF;
 using Sage.CRE.Payroll.Public;
 using Sage.Business.CRE.Payroll.Common;
 using Sage.Messaging;
+using Sage.Messaging.Notifications.Validation;
 
 namespace Sage.Business.CRE.Payroll.Agents
 {
