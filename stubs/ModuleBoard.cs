@@ -2,7 +2,8 @@
 // had): a message board that reads the data folder from the descriptor's DataConnection URL, loads
 // the module's data file there (DataSet XML) and answers each message from it. Replies are
 //   <Response> ...rows... <MessageResponse Status="Succeeded"/> </Response>
-// and failures <Response><Errors><Error Code=".." Message=".."/></Errors></Response>.
+// and failures <Response><Errors><Error Code=".." Message=".."/></Errors><MessageResponse
+// Status="Failed"/></Response>.
 using System;
 using System.Data;
 using System.IO;
@@ -34,7 +35,7 @@ namespace StandIns
         protected abstract string DataFileName { get; }
 
         /// <summary>
-        /// Answers one message: the reply's elements, without the root and the success status.
+        /// Answers one message with a whole reply (see Reply).
         /// </summary>
         protected abstract string Answer(string messageId, XmlElement message, DataSet data, string dataFile);
 
@@ -55,7 +56,7 @@ namespace StandIns
                 data.ReadXml(dataFile);
                 XmlDocument message = new XmlDocument();
                 message.LoadXml(string.IsNullOrEmpty(body as string) ? "<Message/>" : (string)body);
-                return Reply(Answer(messageId, message.DocumentElement, data, dataFile));
+                return Answer(messageId, message.DocumentElement, data, dataFile);
             }
             catch (ModuleException e)
             {
@@ -65,13 +66,17 @@ namespace StandIns
 
         public static string Reply(string rows)
         {
-            return "<Response>" + rows + "<MessageResponse Status=\"Succeeded\"/></Response>";
+            return Reply(rows, "Succeeded");
+        }
+
+        public static string Reply(string rows, string status)
+        {
+            return "<Response>" + rows + Element("MessageResponse", "Status", status) + "</Response>";
         }
 
         public static string Errors(string code, string message)
         {
-            return "<Response><Errors><Error Code=\"" + SecurityElement.Escape(code) + "\" Message=\""
-                + SecurityElement.Escape(message) + "\"/></Errors></Response>";
+            return Reply("<Errors>" + Element("Error", "Code", code, "Message", message) + "</Errors>", "Failed");
         }
 
         public static string Element(string name, params string[] attributes)
@@ -152,7 +157,7 @@ namespace StandIns
             {
                 throw new ModuleException(ERR_UNSUPPORTED, "Message " + messageId + " is not supported");
             }
-            return Get(data.Tables[get.GetAttribute("Entity")], get, get.GetAttribute("Entity"));
+            return Reply(Get(data.Tables[get.GetAttribute("Entity")], get, get.GetAttribute("Entity")));
         }
     }
 }

@@ -4,7 +4,6 @@ using System.Data;
 using System.IO;
 using System.Linq;
 using System.Reflection;
-using System.Threading;
 using System.Windows.Forms;
 using Microsoft.CSharp;
 using Sage.Messaging;
@@ -145,19 +144,7 @@ public class MessagingTests
     public void WaitDialogShowsTheTextUntilStopped()
     {
         var cm = new CMInterface();
-        cm.startWaitProgress("Loading bank accounts");
-        Func<Form> wait = () => Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Name == "WaitProgress");
-        for (int i = 0; i < 100 && (wait() == null || !wait().Visible); i++)
-        {
-            Thread.Sleep(50);
-        }
-        Assert.Equal("Loading bank accounts", wait().Controls["lblWait"].Text);
-        cm.stopWaitProgress();
-        for (int i = 0; i < 100 && wait() != null; i++)
-        {
-            Thread.Sleep(50);
-        }
-        Assert.Null(wait());
+        Assert.Equal("Loading bank accounts", Suite.WaitDialogText(cm.startWaitProgress, cm.stopWaitProgress, "Loading bank accounts"));
     }
 
     static void RequireLogin()

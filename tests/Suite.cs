@@ -2,6 +2,7 @@ using System;
 using System.Data;
 using System.IO;
 using System.Linq;
+using System.Threading;
 using System.Windows.Forms;
 using Microsoft.Win32;
 
@@ -65,7 +66,7 @@ static class Suite
     {
         int answered = 0;
         var open = Application.OpenForms.Cast<Form>().Concat(keep).ToList();
-        using (var timer = new Timer { Interval = 50 })
+        using (var timer = new System.Windows.Forms.Timer { Interval = 50 })
         {
             timer.Tick += (s, e) =>
             {
@@ -79,5 +80,25 @@ static class Suite
             action();
         }
         return answered;
+    }
+
+    /// <summary>
+    /// Starts a wait dialog, returns the text it shows, and checks that stopping closes it.
+    /// </summary>
+    public static string WaitDialogText(Action<string> start, Action stop, string text)
+    {
+        Func<Form> wait = () => Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Name == "WaitProgress");
+        start(text);
+        for (int i = 0; i < 100 && (wait() == null || !wait().Visible); i++)
+        {
+            Thread.Sleep(50);
+        }
+        string shown = wait().Controls["lblWait"].Text;
+        stop();
+        for (int i = 0; i < 100 && wait() != null; i++)
+        {
+            Thread.Sleep(50);
+        }
+        return wait() == null ? shown : "still open";
     }
 }
