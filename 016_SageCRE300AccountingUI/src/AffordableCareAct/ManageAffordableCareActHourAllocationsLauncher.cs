@@ -8,10 +8,10 @@ using Sage.CRE300.AccountingUI.AffordableCareAct.ViewModel;
 using Sage.CRE300.AccountingUI.Interfaces;
 using Sage.CRE300.AccountingUI.Properties;
 using Sage.CRE300.Accounting;
-using Sage.CRE300.AccountingCore;
 using Sage.CRE300.AcctgInfrastructure.Repositories;
 using Sage.CRE300.AcctgInfrastructure.Services;
 using Sage.Data.CRE;
+using Nito.AsyncEx.Synchronous;
 
 namespace Sage.CRE300.AccountingUI.AffordableCareAct
 {
