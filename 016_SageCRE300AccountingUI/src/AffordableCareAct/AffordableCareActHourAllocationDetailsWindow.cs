@@ -8,7 +8,7 @@ namespace Sage.CRE300.AccountingUI.AffordableCareAct
     /// <summary>
     /// One employee's hour allocation and dependents for a payroll year, built in code.
     /// </summary>
-    public class AffordableCareActHourAllocationDetailsWindow : Window, IAffordableCareActHourAllocationDetailsViewModelView
+    public class AffordableCareActHourAllocationDetailsWindow : AffordableCareActWindow, IAffordableCareActHourAllocationDetailsViewModelView
     {
         public AffordableCareActHourAllocationDetailsWindow(AffordableCareActHourAllocationDetailsViewModel detailsViewModel)
         {
@@ -24,35 +24,9 @@ namespace Sage.CRE300.AccountingUI.AffordableCareAct
             Content = panel;
         }
 
-        public void ShowMessage(string message)
-        {
-            MessageBox.Show(this, message, Title);
-        }
-
-        public void ShowError(string message)
-        {
-            MessageBox.Show(this, message, Title, MessageBoxButton.OK, MessageBoxImage.Error);
-        }
-
         public bool ShowPromptMessage(string message)
         {
-            return MessageBox.Show(this, message, Title, MessageBoxButton.YesNo, MessageBoxImage.Question) == MessageBoxResult.Yes;
-        }
-
-        public void HandleException(Exception ex)
-        {
-            LogExceptionAndStackTrace(ex);
-            ShowError(ex.Message);
-        }
-
-        public void LogExceptionAndStackTrace(Exception ex)
-        {
-            System.Diagnostics.Trace.WriteLine(ex.ToString());
-        }
-
-        public void ShowHelp(string helpTopic)
-        {
-            System.Windows.Forms.Help.ShowHelp(null, "RM.chm", System.Windows.Forms.HelpNavigator.Topic, helpTopic);
+            return Ask(message, Title);
         }
     }
 }

@@ -2,7 +2,6 @@ using System;
 using System.ComponentModel;
 using System.Windows;
 using System.Windows.Controls;
-using System.Windows.Data;
 using Sage.CRE300.AccountingUI.AffordableCareAct.ViewModel;
 using Sage.CRE300.AccountingUI.Interfaces;
 
@@ -12,7 +11,7 @@ namespace Sage.CRE300.AccountingUI.AffordableCareAct
     /// The list of employees' hour allocations for a payroll year, built in code. The host is
     /// asked before the window closes and told when it has closed.
     /// </summary>
-    public class AffordableCareActHourAllocationsWindow : Window, IAffordableCareActHourAllocationsViewModelView
+    public class AffordableCareActHourAllocationsWindow : AffordableCareActWindow, IAffordableCareActHourAllocationsViewModelView
     {
         private readonly AffordableCareActHourAllocationsViewModel _viewModel;
         private readonly IEndTaskNotifier _endTaskNotifier;
@@ -29,13 +28,19 @@ namespace Sage.CRE300.AccountingUI.AffordableCareAct
             Height = 480;
             _grid.IsReadOnly = true;
             _grid.ItemsSource = _viewModel.EmployeeHourAllocations;
-            _years.SelectionChanged += (sender, e) => Load((int)_years.SelectedItem);
             DockPanel panel = new DockPanel();
             DockPanel.SetDock(_years, Dock.Top);
             panel.Children.Add(_years);
             panel.Children.Add(_grid);
             Content = panel;
-            Loaded += (sender, e) => Load(_viewModel.CurrentPayrollYear);
+            Loaded += (sender, e) =>
+            {
+                // The current year loads first; then choosing a year in the list loads that year.
+                Load(_viewModel.CurrentPayrollYear);
+                _years.ItemsSource = _viewModel.PayrollYears;
+                _years.SelectedIndex = _viewModel.SelectedYearListIndex;
+                _years.SelectionChanged += (s, args) => Load((int)_years.SelectedItem);
+            };
         }
 
         private void Load(int payrollYear)
@@ -43,11 +48,6 @@ namespace Sage.CRE300.AccountingUI.AffordableCareAct
             try
             {
                 _viewModel.LoadDataCommandAsync.ExecuteAsync(payrollYear, null).Wait();
-                if (_years.ItemsSource != _viewModel.PayrollYears)
-                {
-                    _years.ItemsSource = _viewModel.PayrollYears;
-                    _years.SelectedIndex = _viewModel.SelectedYearListIndex;
-                }
             }
             catch (Exception ex)
             {
@@ -67,40 +67,14 @@ namespace Sage.CRE300.AccountingUI.AffordableCareAct
             _endTaskNotifier.EndTask();
         }
 
-        public void ShowMessage(string message)
-        {
-            MessageBox.Show(this, message, Title);
-        }
-
-        public void ShowError(string message)
-        {
-            MessageBox.Show(this, message, Title, MessageBoxButton.OK, MessageBoxImage.Error);
-        }
-
         public bool ShowConfirmation(string message, string caption)
         {
-            return MessageBox.Show(this, message, caption, MessageBoxButton.YesNo, MessageBoxImage.Question) == MessageBoxResult.Yes;
-        }
-
-        public void HandleException(Exception ex)
-        {
-            LogExceptionAndStackTrace(ex);
-            ShowError(ex.Message);
-        }
-
-        public void LogExceptionAndStackTrace(Exception ex)
-        {
-            System.Diagnostics.Trace.WriteLine(ex.ToString());
+            return Ask(message, caption);
         }
 
         public void UpdateFooterTotals()
         {
             _grid.Items.Refresh();
-        }
-
-        public void ShowHelp(string helpTopic)
-        {
-            System.Windows.Forms.Help.ShowHelp(null, "RM.chm", System.Windows.Forms.HelpNavigator.Topic, helpTopic);
         }
     }
 }
