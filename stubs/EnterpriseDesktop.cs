@@ -59,7 +59,7 @@ namespace Sage.ApplicationServices.UI
 
         private static string ReturnValue(string value)
         {
-            return ModuleBoard.Reply("<ReturnParam Name=\"ReturnValue\">" + System.Security.SecurityElement.Escape(value) + "</ReturnParam>");
+            return ModuleBoard.Reply(ModuleBoard.ReturnValue(value));
         }
     }
 

@@ -98,11 +98,6 @@ namespace StandIns
             }
         }
 
-        private static string ReturnValue(string value)
-        {
-            return "<ReturnParam Name=\"ReturnValue\">" + System.Security.SecurityElement.Escape(value) + "</ReturnParam>";
-        }
-
         private static DateTime Date(string text)
         {
             return DateTime.Parse(text, CultureInfo.InvariantCulture);

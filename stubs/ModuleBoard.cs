@@ -79,6 +79,14 @@ namespace StandIns
             return Reply("<Errors>" + Element("Error", "Code", code, "Message", message) + "</Errors>", "Failed");
         }
 
+        /// <summary>
+        /// A return value as the suite sends it: ReadXml reads its text into ReturnParam_Text.
+        /// </summary>
+        public static string ReturnValue(string value)
+        {
+            return "<ReturnParam Name=\"ReturnValue\">" + SecurityElement.Escape(value) + "</ReturnParam>";
+        }
+
         public static string Element(string name, params string[] attributes)
         {
             StringBuilder element = new StringBuilder("<" + name);

@@ -12,42 +12,32 @@ public class LedgerTests
     readonly string _folder;
     readonly RMGLInterface _gl;
 
-    static DataTable Table(DataSet data, string name, params string[] columns)
-    {
-        DataTable table = data.Tables.Add(name);
-        foreach (string column in columns)
-        {
-            table.Columns.Add(column);
-        }
-        return table;
-    }
-
     public LedgerTests()
     {
         Suite.Register();
         var data = new DataSet("Ledger");
-        Table(data, "Settings", "PrefixSectionName", "AccountingMethod", "InUse").Rows.Add("PrefixA", "accrual", "False");
-        DataTable masks = Table(data, "Mask", "Section", "Mask");
+        Suite.Table(data, "Settings", "PrefixSectionName", "AccountingMethod", "InUse").Rows.Add("PrefixA", "accrual", "False");
+        DataTable masks = Suite.Table(data, "Mask", "Section", "Mask");
         masks.Rows.Add("FullAccount", "##-####-##");
         masks.Rows.Add("BaseSuffix", "####-##");
         masks.Rows.Add("PrefixA", "#.#");
-        DataTable accounts = Table(data, "Account", "Value", "Title", "Prefix", "FutureBalanceAccrual", "FutureBalanceCash", "KeepsBudgets");
+        DataTable accounts = Suite.Table(data, "Account", "Value", "Title", "Prefix", "FutureBalanceAccrual", "FutureBalanceCash", "KeepsBudgets");
         accounts.Rows.Add("01-1010-00", "Cash", "01", "1500", "1200", "True");
         accounts.Rows.Add("01-4000-00", "Rent income", "01", "-900", "-800", "False");
         accounts.Rows.Add("02-'010-00", "Quoted", "02", "7", "5", "False");
-        Table(data, "Base", "Value", "Title", "Type").Rows.Add("1010-00", "Cash", "BS");
-        Table(data, "PrefixA", "Value", "Description").Rows.Add("0.1", "North");
-        Table(data, "Journal", "Number", "Title").Rows.Add("1", "Cash receipts");
-        DataTable budgets = Table(data, "Budget", "Type", "Year", "Account", "AnnualAccrual", "AnnualCash");
+        Suite.Table(data, "Base", "Value", "Title", "Type").Rows.Add("1010-00", "Cash", "BS");
+        Suite.Table(data, "PrefixA", "Value", "Description").Rows.Add("0.1", "North");
+        Suite.Table(data, "Journal", "Number", "Title").Rows.Add("1", "Cash receipts");
+        DataTable budgets = Suite.Table(data, "Budget", "Type", "Year", "Account", "AnnualAccrual", "AnnualCash");
         budgets.Rows.Add("1", "2026", "01-1010-00", "12000", "11000");
-        DataTable descriptions = Table(data, "CustomDescription", "Code", "Description");
+        DataTable descriptions = Suite.Table(data, "CustomDescription", "Code", "Description");
         descriptions.Rows.Add("117", "Operating budget");
         descriptions.Rows.Add("118", "Capital budget");
-        DataTable periods = Table(data, "Period", "Prefix", "Start", "End", "YearEnd", "Closed");
+        DataTable periods = Suite.Table(data, "Period", "Prefix", "Start", "End", "YearEnd", "Closed");
         periods.Rows.Add("", "2026-01-01", "2026-01-31", "2026-12-31", "True");
         periods.Rows.Add("", "2026-02-01", "2026-02-28", "2026-12-31", "False");
         periods.Rows.Add("", "2026-03-01", "2026-03-31", "2026-12-31", "False");
-        Table(data, "Transaction", "Batch", "Account", "AccountingDate", "Amount").Rows.Add("B0", "01-1010-00", "2026-02-03", "100");
+        Suite.Table(data, "Transaction", "Batch", "Account", "AccountingDate", "Amount").Rows.Add("B0", "01-1010-00", "2026-02-03", "100");
         _folder = Suite.DataFolder(null, (string)null);
         data.WriteXml(Path.Combine(_folder, "LedgerModule.xml"), XmlWriteMode.WriteSchema);
         _gl = new RMGLInterface(_folder, "clerk", "right");

@@ -7,21 +7,11 @@ using Xunit;
 
 public class StoredProcedureTests
 {
-    static DataTable Table(DataSet data, string name, params string[] columns)
-    {
-        DataTable table = data.Tables.Add(name);
-        foreach (string column in columns)
-        {
-            table.Columns.Add(column);
-        }
-        return table;
-    }
-
     [Fact]
     public void FilteredScanBindsParameters()
     {
         var data = new DataSet();
-        DataTable pay = Table(data, "PRM_MASTER_EMPLOYEE_PAY", "EPEMPID", "EPPAYID", "EPAMT", "EPRATE");
+        DataTable pay = Suite.Table(data, "PRM_MASTER_EMPLOYEE_PAY", "EPEMPID", "EPPAYID", "EPAMT", "EPRATE");
         pay.Rows.Add("E1", "SAL", "1000", "1");
         pay.Rows.Add("E1", "HRLY", "20", "1");
         pay.Rows.Add("O'Neil", "SAL", "2000", "1");
@@ -35,7 +25,7 @@ public class StoredProcedureTests
     public void TableNamedByParameterReturnsAllRowsOfIt()
     {
         var data = new DataSet();
-        DataTable groups = Table(data, "PRS_SYSTEM_AATRIX_GROUP", "AXGRPID", "AXGDESC", "AXSTATE", "AXTYPE", "AXEMPID", "AXW2DES", "AXSUBJ", "AXACTIV", "EXTRA");
+        DataTable groups = Suite.Table(data, "PRS_SYSTEM_AATRIX_GROUP", "AXGRPID", "AXGDESC", "AXSTATE", "AXTYPE", "AXEMPID", "AXW2DES", "AXSUBJ", "AXACTIV", "EXTRA");
         groups.Rows.Add("G1", "Group 1", "CA", "1", "E", "W", "S", "1", "x");
         groups.Rows.Add("G2", "Group 2", "NY", "1", "E", "W", "S", "0", "y");
         int affected;
@@ -51,7 +41,7 @@ public class StoredProcedureTests
         var attribute = (StoredProcedureColumnsAttribute)typeof(StoredProcedures).GetMethod("spEmployeeStatesTableStructure")
             .GetCustomAttributes(typeof(StoredProcedureColumnsAttribute), false)[0];
         var data = new DataSet();
-        DataTable states = Table(data, "PRM_MASTER_EMPLOYEE_STATE", attribute.Columns);
+        DataTable states = Suite.Table(data, "PRM_MASTER_EMPLOYEE_STATE", attribute.Columns);
         states.Rows.Add(states.NewRow());
         int affected;
         DataSet result = StoredProcedures.spEmployeeStatesTableStructure(new DataSetDataBridge(data), out affected);
@@ -64,7 +54,7 @@ public class StoredProcedureTests
     public void CountReplacesRowsWithCountResults()
     {
         var data = new DataSet();
-        DataTable hours = Table(data, "PRM_MASTER_EMPLOYEE_ACA_ALLOC_HOURS", "EMPID", "ACPRYR", "ACSLFIN");
+        DataTable hours = Suite.Table(data, "PRM_MASTER_EMPLOYEE_ACA_ALLOC_HOURS", "EMPID", "ACPRYR", "ACSLFIN");
         hours.Columns["ACSLFIN"].DataType = typeof(int);
         hours.Rows.Add("E1", "2026", 1);
         hours.Rows.Add("E2", "2026", 0);
@@ -80,7 +70,7 @@ public class StoredProcedureTests
     public void DistinctRemovesRepeats()
     {
         var data = new DataSet();
-        DataTable taxes = Table(data, "PRM_MASTER_EMPLOYEE_TAX", "ETEMPID", "ETTXID");
+        DataTable taxes = Suite.Table(data, "PRM_MASTER_EMPLOYEE_TAX", "ETEMPID", "ETTXID");
         taxes.Rows.Add("E1", "FED");
         taxes.Rows.Add("E2", "FED");
         taxes.Rows.Add("E2", "CA");
@@ -94,7 +84,7 @@ public class StoredProcedureTests
     public void UpdateWritesTheValue()
     {
         var data = new DataSet();
-        Table(data, "PRM_MASTER_PAYROLL_CONTROLS", "LASTBAT", "CURYR").Rows.Add("B0001", "2026");
+        Suite.Table(data, "PRM_MASTER_PAYROLL_CONTROLS", "LASTBAT", "CURYR").Rows.Add("B0001", "2026");
         var bridge = new DataSetDataBridge(data);
         int affected;
         Assert.Null(StoredProcedures.spLastPRBatch_UPDATE("B0002", bridge, out affected));

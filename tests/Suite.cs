@@ -38,6 +38,19 @@ static class Suite
     }
 
     /// <summary>
+    /// Adds a table of string columns to the data set.
+    /// </summary>
+    public static DataTable Table(DataSet data, string name, params string[] columns)
+    {
+        DataTable table = data.Tables.Add(name);
+        foreach (string column in columns)
+        {
+            table.Columns.Add(column);
+        }
+        return table;
+    }
+
+    /// <summary>
     /// A new data folder holding the given file (nothing when the file name is null).
     /// </summary>
     public static string DataFolder(string fileName, string content)
