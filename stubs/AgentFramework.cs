@@ -337,8 +337,11 @@ namespace Sage.AOF
 
         private void Table_ColumnChanged(object sender, DataColumnChangeEventArgs e)
         {
+            // A key equal to the row's own stored key is not a duplicate.
             if (!ParameterMap.ContainsKey(e.Column.ColumnName)
-                || AdditionalRequiredKeySegments.Any(segment => e.Row[segment].ToString().Length == 0))
+                || AdditionalRequiredKeySegments.Any(segment => e.Row[segment].ToString().Length == 0)
+                || (e.Row.HasVersion(DataRowVersion.Original)
+                    && ParameterMap.Keys.Cast<string>().All(key => e.Row[key].Equals(e.Row[key, DataRowVersion.Original]))))
             {
                 return;
             }

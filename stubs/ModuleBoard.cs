@@ -80,11 +80,12 @@ namespace StandIns
         }
 
         /// <summary>
-        /// A return value as the suite sends it: ReadXml reads its text into ReturnParam_Text.
+        /// A return value as the suite sends it: ReadXml reads its text into ReturnParam_Text. An
+        /// empty value goes as an empty CDATA section, which ReadXml still reads into that column.
         /// </summary>
         public static string ReturnValue(string value)
         {
-            return "<ReturnParam Name=\"ReturnValue\">" + SecurityElement.Escape(value) + "</ReturnParam>";
+            return "<ReturnParam Name=\"ReturnValue\">" + (value.Length == 0 ? "<![CDATA[]]>" : SecurityElement.Escape(value)) + "</ReturnParam>";
         }
 
         public static string Element(string name, params string[] attributes)

@@ -108,10 +108,12 @@ public class DataFileRepositoryTests
     public void EftSettingsHeaderIsRead()
     {
         var file = new DataFile();
-        file.Header(1, "PRM_MASTER_EFT_SETTINGS", "EFTBANK").Rows.Add("021000021");
+        file.Header(1, "PRM_MASTER_EFT_SETTINGS", "EFTBANK", "EFTACCT").Rows.Add("021000021", "4711");
         var master = new PRMasterRepository();
         master.OpenSession(Folder, DataFile.Open(file.Save(Folder, "eft.xml")));
-        Assert.NotNull(master.GetPREFTSettings());
+        var settings = master.GetPREFTSettings();
+        Assert.Equal("021000021", settings["EFTBANK"]);
+        Assert.Equal("4711", settings["EFTACCT"]);
     }
 
     static ROEMetaData Roe()

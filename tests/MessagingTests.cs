@@ -165,17 +165,20 @@ public class MessagingTests
 
         RequireLogin();
         string selected = null;
+        string cancelled = "";
         string current = Directory.GetCurrentDirectory();
         Directory.SetCurrentDirectory(company);
         try
         {
             Assert.Equal(1, Suite.Answering(DialogResult.OK, () => selected = new RMEnterpriseInterface("clerk", "right").DataFolderSelect()));
+            Assert.Equal(1, Suite.Answering(DialogResult.Cancel, () => cancelled = new RMEnterpriseInterface("clerk", "right").DataFolderSelect()));
         }
         finally
         {
             Directory.SetCurrentDirectory(current);
         }
         Assert.Equal(company, selected);
+        Assert.Null(cancelled);
     }
 
     [Fact]

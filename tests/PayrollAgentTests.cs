@@ -82,6 +82,13 @@ public class PayrollAgentTests
         Assert.Equal(StringTable.GetString("PercentOver100"), Refused(() => row["EDAMT"] = "150"));
         row["EDAMT"] = "50";
         Assert.Equal(StringTable.GetString("AmountNegative"), Refused(() => row["EDAMT"] = "-1"));
+
+        _deductions.Rows.Add("E1", "UNION", DBNull.Value, "1", false, "");
+        _deductions.AcceptChanges();
+        Assert.Contains("E1 UNION", Refused(() => Deductions(out workingSet).Rows[0]["EDDEDID"] = "UNION"));
+        row = Deductions(out workingSet).Rows[1];
+        row["EDDEDID"] = "401K";
+        row["EDDEDID"] = "UNION";
     }
 
     [Fact]

@@ -42,16 +42,24 @@ namespace Sage.CRE300.Accounting.DAL
     }
 
     /// <summary>
-    /// The settings header has no member that the repositories read, so nothing is mapped.
+    /// Maps the settings header to and from its record: every column, by field name.
     /// </summary>
     public class PREFTSettingsDataMapper : IDataMapper<PREFTSettings>
     {
         public void ToRecord(PREFTSettings data, DataRow record)
         {
+            foreach (DataColumn column in record.Table.Columns)
+            {
+                record[column] = data[column.ColumnName] ?? DBNull.Value;
+            }
         }
 
         public void FromRecord(DataRow record, PREFTSettings data)
         {
+            foreach (DataColumn column in record.Table.Columns)
+            {
+                data[column.ColumnName] = record.IsNull(column) ? null : record[column];
+            }
         }
     }
 }

@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 
 namespace Sage.CRE300.Accounting.Domain
 {
@@ -44,12 +45,25 @@ namespace Sage.CRE300.Accounting.Domain
 
     public interface IPREFTSettings
     {
+        object this[string fieldName] { get; set; }
     }
 
     /// <summary>
-    /// The payroll electronic-funds-transfer settings header.
+    /// The payroll electronic-funds-transfer settings header; a field's value by field name, null
+    /// when the header holds none.
     /// </summary>
     public class PREFTSettings : IPREFTSettings
     {
+        private readonly Dictionary<string, object> _fields = new Dictionary<string, object>();
+
+        public object this[string fieldName]
+        {
+            get
+            {
+                object value;
+                return this._fields.TryGetValue(fieldName, out value) ? value : null;
+            }
+            set { this._fields[fieldName] = value; }
+        }
     }
 }
