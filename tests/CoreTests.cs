@@ -22,6 +22,10 @@ public class CoreTests
         Assert.Null(value);
         Assert.Throws<ApplicationException>(() => cache.Insert("v", "A"));
         Assert.Throws<ApplicationException>(() => cache.Find(out value, "A", ""));
+        Assert.True(cache.Insert("v3", "AB", "C"));
+        Assert.True(cache.Insert("v4", "A", "BC"));
+        Assert.True(cache.Find(out value, "AB", "C"));
+        Assert.Equal("v3", value);
         cache.Reset();
         Assert.False(cache.Find(out value, "A", "B"));
     }

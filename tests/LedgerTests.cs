@@ -149,7 +149,7 @@ public class LedgerTests
         Assert.Equal("ReservedSuccessfully", _gl.ReserveResources(true));
         Assert.Equal("AlreadyInUse", new RMGLInterface(_folder, "other", "user").ReserveResources(true));
         Assert.Throws<RMGLInterfaceException>(() => _gl.CheckResourceAccessibility());
-        Batch(Transactions(new object[] { 250, 0, "01-1010-00", 1 }, new object[] { 0, 250, "01-4000-00" }));
+        Batch(Transactions(new object[] { 250, 0, "01-1010-00", 1 }, new object[] { DBNull.Value, 250, "01-4000-00", DBNull.Value }));
         _gl.Post();
         Assert.Equal("Succeeded", _gl.ReleaseResources());
         _gl.CheckResourceAccessibility();

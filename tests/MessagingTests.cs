@@ -39,7 +39,7 @@ public class MessagingTests
     public void CashModuleGivesTheEnabledBankAccounts()
     {
         var cm = new CMInterface();
-        cm.Initialize(CashData("RM;Operating & Co;1000", "AP;Payables;2000", "RM;Deposits;3000"), "user", "secret");
+        cm.Initialize(CashData("RM;Operating & Co;1000", "AP;Payables;2000", "RM;Deposits;3000"), "user", "se&cret\"<");
         DataTable accounts = cm.getBankAccounts().Tables["BankAccount"];
         Assert.Equal(new[] { "Operating & Co", "Deposits" }, accounts.Rows.Cast<DataRow>().Select(r => (string)r["Description"]).ToArray());
         Assert.False(accounts.Columns.Contains("ClientID"));
@@ -86,6 +86,7 @@ public class MessagingTests
     class ProbeInterface : RMAppInterface, IRMTSMessagingDS
     {
         public string Reply;
+        public string CompanyReply;
 
         public ProbeInterface()
         {
@@ -110,7 +111,7 @@ public class MessagingTests
         public int SendMessage(string MessageID, string MessageBody, out DataSet MessageResult)
         {
             MessageResult = new DataSet();
-            MessageResult.ReadXml(new StringReader(Reply));
+            MessageResult.ReadXml(new StringReader(MessageID == RMEnterpriseInterfaceStaticStrings.DATAFOLDER_GETCOMPANYNAME ? CompanyReply : Reply));
             return MessageResult.Tables.Contains("Error") ? MessageResult.Tables["Error"].Rows.Count : 0;
         }
     }
@@ -162,6 +163,9 @@ public class MessagingTests
         Assert.False(enterprise.ValidFolder(Suite.DataFolder(null, (string)null)));
         Assert.Equal("Maple Court Homes", enterprise.DataFolderName);
         Assert.Equal(company, enterprise.DataFolderPath);
+        Hub(enterprise, new ProbeInterface { Reply = "<Response><ReturnParam Name=\"ReturnValue\">True</ReturnParam></Response>", CompanyReply = "<Response><ReturnParam Name=\"Other\">x</ReturnParam></Response>" });
+        enterprise.DataFolderPath = company;
+        Assert.Null(enterprise.DataFolderName);
 
         RequireLogin();
         string selected = null;
@@ -188,6 +192,11 @@ public class MessagingTests
         Assert.Equal(0, Suite.Answering(DialogResult.OK, () => Assert.Null(new RMEnterpriseInterface("clerk", "wrong").DataFolderSelect())));
     }
 
+    static void Hub(RMEnterpriseInterface enterprise, IRMTSMessagingDS hub)
+    {
+        typeof(RMEnterpriseInterface).GetField("rmtsmHub", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(enterprise, hub);
+    }
+
     [Fact]
     public void ValidFolderReportsItsErrors()
     {
@@ -195,8 +204,7 @@ public class MessagingTests
         var enterprise = new RMEnterpriseInterface(null, null);
         Assert.StartsWith("-2143026688 ", Assert.Throws<RMEnterpriseInterfaceException>(() => enterprise.ValidFolder(missing)).Message);
 
-        typeof(RMEnterpriseInterface).GetField("rmtsmHub", BindingFlags.NonPublic | BindingFlags.Instance)
-            .SetValue(enterprise, new ProbeInterface { Reply = "<Response><Errors><Error Code=\"5\" Message=\"denied\"/></Errors></Response>" });
+        Hub(enterprise, new ProbeInterface { Reply = "<Response><Errors><Error Code=\"5\" Message=\"denied\"/></Errors></Response>" });
         string message = Assert.Throws<RMEnterpriseInterfaceException>(() => enterprise.ValidFolder(missing)).Message;
         Assert.StartsWith(RMEnterpriseInterfaceStaticStrings.MSG_ERROR, message);
     }

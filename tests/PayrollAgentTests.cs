@@ -44,6 +44,7 @@ public class PayrollAgentTests
         deductionIds.Rows.Add("UNION", "1", "1");
         DataTable payIds = Table("PRPayIDs", "PAYID", "PTYPE", "PCALC");
         payIds.Rows.Add("BONUS", "3", "2");
+        payIds.Rows.Add("FLAT", "1", "1");
         _connection.RegisterCommand("PREmployeeDeductions", p => _deductions);
         _connection.RegisterCommand("PRDeductionIDs", Lookup(deductionIds, "MDDEDID", "@deductionID"));
         _connection.RegisterCommand("PRPayIDs", Lookup(payIds, "PAYID", "@payID"));
@@ -74,6 +75,7 @@ public class PayrollAgentTests
         Assert.IsType<RowColumnException>(board.Messages.Last().Value);
 
         Assert.Equal(string.Format(StringTable.GetString("IdNotFound"), "NONE"), Refused(() => row["EDDEDID"] = "NONE"));
+        Assert.Equal("", row["EDDEDID"]);
         row.RejectChanges();
         row["EDDEDID"] = "401K";
         Assert.Equal(true, row["EDAUTO"]);
@@ -185,6 +187,12 @@ public class PayrollAgentTests
         Assert.Equal("3", row["EPPTYPE"]);
         Assert.Equal(StringTable.GetString("PercentOver100"), Refused(() => row["EPAMT"] = "101"));
         Assert.Equal(string.Format(StringTable.GetString("IdNotFound"), "NONE"), Refused(() => row["EPPAYID"] = "NONE"));
+        Assert.Equal("BONUS", row["EPPAYID"]);
+        row["EPPAYID"] = "FLAT";
+        row["EPAMT"] = "150";
+        Assert.Equal(StringTable.GetString("PercentOver100"), Refused(() => row["EPPAYID"] = "BONUS"));
+        Assert.Equal("FLAT", row["EPPAYID"]);
+        Assert.Equal("1", row["EPPTYPE"]);
     }
 
     [Fact]

@@ -130,7 +130,9 @@ namespace Sage.Messaging.CRE.ResidentialManagement.MessageDataCache
 				{
 					throw new ApplicationException("Argument cannot be blank.");
 				}
-				strb.Append(strKey);
+				// Each part goes in with its length, so parts split at other places ("AB","C" and
+				// "A","BC") build other keys.
+				strb.Append(strKey.Length).Append(':').Append(strKey);
 			}
 
 			return strb.ToString();

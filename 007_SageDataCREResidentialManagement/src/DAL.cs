@@ -81,6 +81,7 @@ namespace Sage.Data.CRE.ResidentialManagement
                 }                
             }
 
+            SQLServer.ConnectionContext.Disconnect();
             string strTip = sbDatabaseList.ToString();
             // With no matches, return an empty array rather than splitting an empty string into
             // {""}.
@@ -115,9 +116,6 @@ namespace Sage.Data.CRE.ResidentialManagement
             ServerConnection srcConnect = new ServerConnection(strServer, strLogin, strPassword);
             Microsoft.SqlServer.Management.Smo.Server SQLServer = new Microsoft.SqlServer.Management.Smo.Server(srcConnect);
             string strLogFile = SQLServer.Databases[strDBName].LogFiles[0].FileName;
-            // Besides reading the path, this takes the database offline. After the call it stays
-            // offline for every connection.
-            SQLServer.Databases[strDBName].SetOffline();
             SQLServer.ConnectionContext.Disconnect();                       
             return strLogFile;
         }
@@ -154,6 +152,7 @@ namespace Sage.Data.CRE.ResidentialManagement
                 catch (Exception ex)
                 { }            
             }
+            cnnMaster.Close();
             return strDetatchedDatabases;
         }
         
@@ -168,6 +167,7 @@ namespace Sage.Data.CRE.ResidentialManagement
             // SQL Server 2005 reports 9 here, the same release that GetSQL2005ServerInstances
             // filters on.
             int iMajorVersion = SQLServer.Information.Version.Major;                        
+            SQLServer.ConnectionContext.Disconnect();
             return iMajorVersion;
         }
         
@@ -184,6 +184,7 @@ namespace Sage.Data.CRE.ResidentialManagement
                 // Reading the version forces SMO to connect. Any failure, including bad
                 // credentials, returns false.
                 string str = SQLServer.Information.Version.ToString();                
+                SQLServer.ConnectionContext.Disconnect();
                 return true;
             }
             catch
@@ -213,9 +214,15 @@ namespace Sage.Data.CRE.ResidentialManagement
             daCommand.QuoteSuffix = "]";
 
             cDBConnection1.Open();
-            ds = new DataSet();
-            da.Fill(ds, TableName);
-            cDBConnection1.Close();
+            try
+            {
+                ds = new DataSet();
+                da.Fill(ds, TableName);
+            }
+            finally
+            {
+                cDBConnection1.Close();
+            }
 
             return ds;
         }
@@ -247,8 +254,14 @@ namespace Sage.Data.CRE.ResidentialManagement
             }
 
             // Writes only rows of dtName that were added, changed or deleted since the fill.
-            da.Update(ds, dtName);
-            cDBConnection.Close();
+            try
+            {
+                da.Update(ds, dtName);
+            }
+            finally
+            {
+                cDBConnection.Close();
+            }
         }
     }
 }

@@ -40,7 +40,8 @@ namespace Sage.Messaging.CRE.ResidentialManagement.RMEnterpriseInterface
         public RMEnterpriseInterface(string User, string Password)
         {
             // Hooked before the hub is created so suite assemblies that fail normal probing can be
-            // found in the shared folder. Each construction adds another handler.
+            // found in the shared folder. The handler is taken off first, so the process holds it once.
+            AppDomain.CurrentDomain.AssemblyResolve -= new ResolveEventHandler(ResolveAssembly);
             AppDomain.CurrentDomain.AssemblyResolve += new ResolveEventHandler(ResolveAssembly);
             this.rmtsmHub = new RMEnterpriseMessageHub();
             m_username = User;
@@ -289,9 +290,9 @@ namespace Sage.Messaging.CRE.ResidentialManagement.RMEnterpriseInterface
 
             this.strDataFolderName = ReturnSingleValue(dsResult);
 
-            // Read through the property, which returns the field just set unless the hub returned
-            // no value, in which case it triggers another lookup.
-            return this.DataFolderName;
+            // The field, not the property: with no value from the hub the property would look the
+            // name up again.
+            return this.strDataFolderName;
         }
 
         /// <summary>

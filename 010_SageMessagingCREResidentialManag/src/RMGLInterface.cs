@@ -337,8 +337,8 @@ namespace Sage.Messaging.CRE.ResidentialManagement.RMGLInterface
         public ADODB.Recordset GetFullAccountsRS()
         {
             // The recordset is built once and kept for reuse. GLAccountList is cleared right after
-            // conversion, so GetFullAccounts will fetch the list again rather than share it. Only
-            // RefreshAccountList followed by a fresh instance resets GLAccountListRS.
+            // conversion, so GetFullAccounts will fetch the list again rather than share it.
+            // Initialize clears GLAccountListRS along with the list.
             if(this.GLAccountListRS == null) 
             {
                 RefreshAccountList();
@@ -508,11 +508,11 @@ namespace Sage.Messaging.CRE.ResidentialManagement.RMGLInterface
         {
             strAccount = EscapeXML(strAccount);
 
-            // The DateTime is placed in the XML with the current culture's default ToString, not
-            // an XML date format.
+            // The date goes in the same yyyy-MM-dd form as the transactions' dates, whatever the
+            // culture.
             string sXMLTransmission =
                 string.Format("<Message><GetActivity Account=\"{0}\" Date=\"{1}\"/></Message>",
-                              strAccount, date);
+                              strAccount, date.ToString("yyyy-MM-dd", System.Globalization.CultureInfo.InvariantCulture));
 
             System.Data.DataSet d;
 
@@ -979,11 +979,10 @@ namespace Sage.Messaging.CRE.ResidentialManagement.RMGLInterface
                     System.Xml.XmlTextReader XR = new System.Xml.XmlTextReader(new System.IO.StringReader(strPostXML));
 
                     // ReadXml builds a "Credit" or "Debit" table only when the batch holds at
-                    // least one element of that kind, so tmpDS.Tables["Credit"] is null for a
-                    // batch with no credits.
+                    // least one element of that kind; a missing one is read as an empty table.
                     tmpDS.ReadXml(XR);
 
-                    foreach (System.Data.DataRow Row in tmpDS.Tables["Credit"].Rows)
+                    foreach (System.Data.DataRow Row in (tmpDS.Tables["Credit"] ?? new System.Data.DataTable()).Rows)
                     {
                         // Only credits are checked for a blank account. A blank debit account goes
                         // on to the IsValidAccount check instead.
@@ -995,7 +994,7 @@ namespace Sage.Messaging.CRE.ResidentialManagement.RMGLInterface
                                                         Row["Account"]));
                     }
 
-                    foreach (System.Data.DataRow Row in tmpDS.Tables["Debit"].Rows)
+                    foreach (System.Data.DataRow Row in (tmpDS.Tables["Debit"] ?? new System.Data.DataTable()).Rows)
                     {
                         if (!this.IsValidAccount(Row["Account"].ToString()))
                             throw CreateAppIntException(string.Format("Account {0} must be set up in General Ledger.", 
@@ -1099,8 +1098,9 @@ namespace Sage.Messaging.CRE.ResidentialManagement.RMGLInterface
                 string strMoneyField;
                 // A row counts as a debit when DRAmount is nonzero; otherwise CRAmount is used and
                 // the row becomes a credit, even when both amounts are zero. A DBNull DRAmount
-                // converts to zero here and so is treated as a credit.
-                bool   DR = (Convert.ToDecimal(rstTransactions.Fields["DRAmount"].Value) != 0);
+                // counts as zero here and so is treated as a credit.
+                bool   DR = (!Convert.IsDBNull(rstTransactions.Fields["DRAmount"].Value) &&
+                             Convert.ToDecimal(rstTransactions.Fields["DRAmount"].Value) != 0);
 
                 if (DR)
                     strMoneyField = "DRAmount";
@@ -1120,10 +1120,10 @@ namespace Sage.Messaging.CRE.ResidentialManagement.RMGLInterface
                                                     rstTransactions.Fields["GL_Trans_Description"].Value.ToString(),
                                                     DR);
 
-                // When Journal is null or zero, the Journal attribute is left out of the
-                // Transaction element. An ADODB field holding DBNull is not equal to null, so a
-                // DBNull value reaches Convert.ToInt32, which returns zero for it.
+                // When Journal is null, DBNull or zero, the Journal attribute is left out of the
+                // Transaction element.
                 if (rstTransactions.Fields["Journal"].Value == null ||
+                    Convert.IsDBNull(rstTransactions.Fields["Journal"].Value) ||
                     Convert.ToInt32(rstTransactions.Fields["Journal"].Value) == 0)
                     transXML += string.Format(
                          "<Transaction AccountingDate=\"{0}\" Amount=\"{1}\" AccountingMethod=\"{2}\">{3}</Transaction>",
@@ -1156,9 +1156,10 @@ namespace Sage.Messaging.CRE.ResidentialManagement.RMGLInterface
                 public override void Initialize(string Path, string User, string Password)
                 {
                     // Cached prefix section and account list belong to one connection, so they are
-                    // cleared before reconnecting. GLAccountListRS is not cleared here.
+                    // cleared before reconnecting.
                     this.strPrefixSectionName = null;
                     this.GLAccountList = null;
+                    this.GLAccountListRS = null;
                     base.Initialize(Path, User, Password);
                 }
         #endregion

@@ -149,9 +149,9 @@ namespace Sage.Messaging.CRE.ResidentialManagement
 			// "D:\Data\Shared\Config\RoutingCatalogs\GL\GLMessaging.xml".
 			string catalogPath = this.strShared_Dir+this.strCatalog_Path;
             mb = MessageBoardFactory.CreateMessageBoardFromCatalogFile(catalogPath);
-            // Every constructed hub adds another handler to the process-wide event; each one
-            // resolves the same way, so extra copies repeat the lookup without changing the
-            // result.
+            // The handler is taken off the process-wide event before it is added, so however many
+            // hubs are built, it is there once.
+            AppDomain.CurrentDomain.AssemblyResolve -= new ResolveEventHandler(ResolveAssembly);
             AppDomain.CurrentDomain.AssemblyResolve += new ResolveEventHandler(ResolveAssembly);
 		}
 
@@ -299,13 +299,13 @@ namespace Sage.Messaging.CRE.ResidentialManagement
 			// The message must reach a handler for the named target module rather than being
 			// accepted with no recipient.
 			mtd.MustHaveTarget=true;
-			// Values are placed inside double-quoted attributes without escaping, so a path, user
-			// or password holding a quote or ampersand changes the XML sent.
+			// The path, user and password are escaped, since they are placed inside double-quoted
+			// attributes and may hold a quote, an ampersand or a less-than sign.
 			mtd.ExtendedXml = mtd.ExtendedXml + "<LibraryLicense Name = \"" + this.strMessagedApplication
 				+ "\" ID = \"" + this.strLicense_Key + "\"/>";
-			mtd.ExtendedXml = mtd.ExtendedXml + "<DataConnection URL = \"" + this.strDatapath + "\"/>";
-			mtd.ExtendedXml = mtd.ExtendedXml + "<Security UID=\"" + this.strUser + "\" Password = \"" 
-				+ this.strPassword + "\"/>";
+			mtd.ExtendedXml = mtd.ExtendedXml + "<DataConnection URL = \"" + System.Security.SecurityElement.Escape(this.strDatapath) + "\"/>";
+			mtd.ExtendedXml = mtd.ExtendedXml + "<Security UID=\"" + System.Security.SecurityElement.Escape(this.strUser) + "\" Password = \"" 
+				+ System.Security.SecurityElement.Escape(this.strPassword) + "\"/>";
 			return mtd;
 		}
 
@@ -315,8 +315,10 @@ namespace Sage.Messaging.CRE.ResidentialManagement
 		private void GetCatalogPath()
 		{
             // Get the Application Data Directory (e.g. drive:\Shared) and assign to the shared folder
-            RegistryKey tlreg_keys = Registry.LocalMachine.OpenSubKey(Registry_Key.SOLVINOR_PATH);
-            this.strShared_Dir = tlreg_keys == null ? null : (string)tlreg_keys.GetValue("Application Data Directory");
+            using (RegistryKey tlreg_keys = Registry.LocalMachine.OpenSubKey(Registry_Key.SOLVINOR_PATH))
+            {
+                this.strShared_Dir = tlreg_keys == null ? null : (string)tlreg_keys.GetValue("Application Data Directory");
+            }
             if (this.strShared_Dir == null)
             {
                 throw new RMTSMessagingException("TS shared folder not found in Registry at " + Registry_Key.SOLVINOR_PATH + ".");

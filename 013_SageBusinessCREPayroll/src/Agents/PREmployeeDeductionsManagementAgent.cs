@@ -77,18 +77,6 @@ namespace Sage.Business.CRE.Payroll.Agents
             {
                 _bDedIDChanged = false;
                 PrefillDeduction(e.Row);
-
-                //check as we go if there's already an amount specified
-                if (e.Row["EDAMT"] != System.DBNull.Value)
-                {
-                    string strErrorMessage = "";
-                    if (!CommonValidation.ValidAmountForCalcMethod(Convert.ToDouble(e.Row["EDAMT"]),
-                                                                   GetCalcMethod(e.Row),
-                                                                   out strErrorMessage))
-                    {
-                        ReportError(e.Row, "EDAMT", strErrorMessage);
-                    }
-                }
             }
         }
 
@@ -102,6 +90,22 @@ namespace Sage.Business.CRE.Payroll.Agents
             {
                 if (!e.ProposedValue.Equals(e.Row[e.Column]))
                 {
+                    // The new ID is looked up before it is stored, so an unknown one leaves the
+                    // row as it was.
+                    GetDeductionIDRow(e.ProposedValue.ToString(), e.Row);
+
+                    //check as we go if there's already an amount specified
+                    if (e.Row["EDAMT"] != System.DBNull.Value)
+                    {
+                        string strErrorMessage = "";
+                        if (!CommonValidation.ValidAmountForCalcMethod(Convert.ToDouble(e.Row["EDAMT"]),
+                                                                       GetCalcMethod(e.Row, e.ProposedValue.ToString()),
+                                                                       out strErrorMessage))
+                        {
+                            ReportError(e.Row, "EDAMT", strErrorMessage);
+                        }
+                    }
+
                     // this is used after the column is changed
                     // so we can prefill any other required columns
                     _bDedIDChanged = true;
@@ -122,7 +126,7 @@ namespace Sage.Business.CRE.Payroll.Agents
             {
                 string strErrorMessage = "";
                 if (!CommonValidation.ValidAmountForCalcMethod(Convert.ToDouble(e.ProposedValue),
-                                                               GetCalcMethod(e.Row), 
+                                                               GetCalcMethod(e.Row, e.Row["EDDEDID"].ToString()), 
                                                                out strErrorMessage))
                 {
                     ReportError(e.Row, "EDAMT", strErrorMessage);
@@ -135,8 +139,10 @@ namespace Sage.Business.CRE.Payroll.Agents
                                                 && Thread.CurrentThread.CurrentCulture.Name.Equals("en-US"))
             {
                 GovernmentFieldValidation fieldValidation = new GovernmentFieldValidation();
-                // Convert.ToInt64 throws on non-numeric input before the routing check runs.
-                if (!fieldValidation.IsValidBankRoutingNumber(Convert.ToInt64(e.ProposedValue)))
+                // Text that is not a whole number is checked as zero, which is no routing number.
+                long lRoutingNumber;
+                long.TryParse(e.ProposedValue.ToString(), out lRoutingNumber);
+                if (!fieldValidation.IsValidBankRoutingNumber(lRoutingNumber))
                 {
                     ReportError(e.Row, e.Column.ColumnName, fieldValidation.ErrorInfo);
                 }
@@ -203,15 +209,14 @@ namespace Sage.Business.CRE.Payroll.Agents
         }
 
         /// <summary>
-        /// EDCALC is used as stored unless it says UseDeductionScreen, in which case the deduction
-        /// master's MDCALC is used instead.
+        /// EDCALC is used as stored unless it says UseDeductionScreen, in which case the MDCALC of
+        /// the given deduction ID is used instead.
         /// </summary>
-        PRConstants.CalcMethod GetCalcMethod(DataRow row)
+        PRConstants.CalcMethod GetCalcMethod(DataRow row, string deductionID)
         {
             PRConstants.CalcMethod retVal = (PRConstants.CalcMethod)Convert.ChangeType(row["EDCALC"], Enum.GetUnderlyingType(typeof(PRConstants.CalcMethod)));
             if (retVal == PRConstants.CalcMethod.UseDeductionScreen)
             {
-                string deductionID = row["EDDEDID"].ToString();
                 // we shouldn't do anything if the Deduction ID hasn't been specified yet
                 if (deductionID != null && deductionID != string.Empty)
                 {

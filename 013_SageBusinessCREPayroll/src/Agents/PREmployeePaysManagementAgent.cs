@@ -54,15 +54,25 @@ namespace Sage.Business.CRE.Payroll.Agents
 
 		private void Table_ColumnChanging(object sender, DataColumnChangeEventArgs e)
 		{
-			// A pay ID change is only flagged here. The prefill runs in ColumnChanged, after the
-			// new value has been committed to the row. Blank values and unchanged values do not
-			// count as a change.
+			// A new pay ID is looked up, and the existing amount checked against its calculation
+			// method, before the value is committed, so a refused pay ID leaves the row as it was.
+			// The prefill runs in ColumnChanged. Blank values and unchanged values do not count as
+			// a change.
 			if (e.Column.ColumnName == "EPPAYID")
 			{
 				if (e.ProposedValue != DBNull.Value &&
 					e.ProposedValue.ToString().Length > 0 &&
 					!e.ProposedValue.Equals(e.Row[e.Column]))
 				{
+					GetPayIDRow(e.ProposedValue.ToString(), e.Row);
+					if (e.Row["EPAMT"] != DBNull.Value)
+					{
+						string errMsg = "";
+						if(!CommonValidation.ValidAmountForCalcMethod(Convert.ToDouble(e.Row["EPAMT"]), GetCalcMethod(e.Row, e.ProposedValue.ToString()), out errMsg))
+						{
+							ReportError(e.Row, "EPAMT", errMsg);
+						}
+					}
 					_bPayIDChanged = true;
 				}
 			}
@@ -75,7 +85,7 @@ namespace Sage.Business.CRE.Payroll.Agents
 					if(e.ProposedValue != DBNull.Value)
 					{
 						string errMsg = "";
-						if(!CommonValidation.ValidAmountForCalcMethod(Convert.ToDouble(e.ProposedValue), GetCalcMethod(e.Row), out errMsg))
+						if(!CommonValidation.ValidAmountForCalcMethod(Convert.ToDouble(e.ProposedValue), GetCalcMethod(e.Row, e.Row["EPPAYID"].ToString()), out errMsg))
 						{
 							ReportError(e.Row, "EPAMT", errMsg);
 						}
@@ -92,17 +102,6 @@ namespace Sage.Business.CRE.Payroll.Agents
 			{
 				_bPayIDChanged = false;
 				PrefillFromPayId(e);
-
-				// The existing amount is checked again against the calculation method of the new
-				// pay ID.
-				if (e.Row["EPAMT"] != DBNull.Value)
-				{
-					string errMsg = "";
-					if(!CommonValidation.ValidAmountForCalcMethod(Convert.ToDouble(e.Row["EPAMT"]), GetCalcMethod(e.Row), out errMsg))
-					{
-						ReportError(e.Row, "EPAMT", errMsg);
-					}
-				}
 			}
 		}
 
@@ -179,17 +178,15 @@ namespace Sage.Business.CRE.Payroll.Agents
 			return retVal;
 		}
 
-		private PRConstants.CalcMethod GetCalcMethod(DataRow row)
+		private PRConstants.CalcMethod GetCalcMethod(DataRow row, string payID)
 		{
 			// The EPCALC value is converted to the underlying type of the enum before it is cast.
-			// The Maintained method defers to PCALC on the pay ID row.
+			// The Maintained method defers to PCALC on the row of the given pay ID.
 			PRConstants.CalcMethod calcMethod = (PRConstants.CalcMethod)Convert.ChangeType(row["EPCALC"], Enum.GetUnderlyingType(typeof(PRConstants.CalcMethod)));
 
 			// If the calc method is maintained, check the type in the parent PC and calculate the amount appropriately
 			if(calcMethod == PRConstants.CalcMethod.Maintained)
 			{
-				string payID = row["EPPAYID"].ToString();
-		
 				if(payID != null && payID != string.Empty)
 				{
 					DataRow parentRow = this.GetPayIDRow(payID, row);
