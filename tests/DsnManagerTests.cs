@@ -54,13 +54,15 @@ public class DsnManagerTests
     }
 
     [Fact]
-    public void UnregisteredDriverThrowsOnceThenGivesTheName()
+    public void UnregisteredDriverThrowsAndIsTriedAgain()
     {
         Register(false);
         var manager = new RMDSNManager();
         manager.initialize("/data/company");
         Assert.Throws<ApplicationException>(() => manager.StandardDSN);
-        Assert.Matches("^RMReportDSN", manager.StandardDSN);
         Assert.DoesNotContain("RMReportDSN", DataSources());
+        Register(true);
+        Assert.Contains("[" + manager.StandardDSN + "]", DataSources());
+        manager.Dispose();
     }
 }

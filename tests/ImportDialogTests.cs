@@ -96,6 +96,9 @@ public class ImportDialogTests
         import.Focus();
         form.ValidateChildren();
         Assert.Equal("bad.csv", Control<TextBox>(form, "txtReject").Text);
+        Control<TextBox>(form, "txtReject").Text = "";
+        form.ValidateChildren();
+        Assert.Equal("", Control<TextBox>(form, "txtReject").Text);
         form.Dispose();
     }
 

@@ -64,6 +64,54 @@ public class StoredProcedureTests
         DataSet result = StoredProcedures.spGetSelfInsuredEmployeesCount("PRM_MASTER_EMPLOYEE_ACA_ALLOC_HOURS", "2026", new DataSetDataBridge(data), out affected);
         Assert.Equal(2, affected);
         Assert.Equal(2, Convert.ToInt32(result.Tables[0].Rows[0]["COUNT_RESULTS"]));
+
+        result = StoredProcedures.spGetSelfInsuredEmployeesCount("PRM_MASTER_EMPLOYEE_ACA_ALLOC_HOURS", "2026", new NoTableBridge(), out affected);
+        Assert.Equal(0, affected);
+        Assert.Equal(0, Convert.ToInt32(result.Tables[0].Rows[0]["COUNT_RESULTS"]));
+        Assert.Empty(StoredProcedures.spLastPRBatch(new NoTableBridge(), out affected).Tables);
+    }
+
+    // A bridge whose scans give no table.
+    class NoTableBridge : IDataBridge
+    {
+        public DataTable ExecuteScan(string tablename, string whereclause, System.Collections.Hashtable parameters, System.Collections.Hashtable selectstatements,
+            System.Collections.Specialized.StringCollection projectedcolumns, System.Collections.Hashtable columnalias, LockAction wantstoupdatewithlock, string comment)
+        {
+            return null;
+        }
+
+        public void ExecuteNonQuery(string tablename, string whereclause, System.Collections.Hashtable parameters, System.Collections.Hashtable updatevalues,
+            QueryType querytype, DataTable results, out int recordsaffected)
+        {
+            throw new NotSupportedException();
+        }
+    }
+
+    static object Aggregate(string name, DataTable table)
+    {
+        var data = new DataSet();
+        data.Tables.Add(table);
+        typeof(StoredProcedures).Assembly.GetType("Sage.LiveCode.CodeSpace.Aggregates").GetMethod(name).Invoke(null, new object[] { data, "AMOUNT" });
+        return data.Tables[0].Rows[0][0];
+    }
+
+    [Fact]
+    public void AggregatesLeaveNullsOutAndTakeDecimals()
+    {
+        Func<DataTable> amounts = () =>
+        {
+            var table = new DataTable();
+            table.Columns.Add("AMOUNT", typeof(decimal));
+            foreach (object amount in new object[] { 4m, DBNull.Value, 2m, 9m })
+            {
+                table.Rows.Add(amount);
+            }
+            return table;
+        };
+        Assert.Equal(15.0, Aggregate("SUM", amounts()));
+        Assert.Equal(5.0, Aggregate("AVG", amounts()));
+        Assert.Equal(2m, Aggregate("MIN", amounts()));
+        Assert.Equal(9m, Aggregate("MAX", amounts()));
     }
 
     [Fact]
@@ -78,6 +126,10 @@ public class StoredProcedureTests
         DataSet result = StoredProcedures.spGetDistinctEmployeeTaxIds("PRM_MASTER_EMPLOYEE_TAX", new DataSetDataBridge(data), out affected);
         Assert.Equal(2, affected);
         Assert.Equal(new[] { "FED", "CA" }, result.Tables[0].Rows.Cast<DataRow>().Select(r => (string)r["ETTXID"]).ToArray());
+        taxes.Rows.Add("E3", "");
+        taxes.Rows.Add("E4", DBNull.Value);
+        StoredProcedures.spGetDistinctEmployeeTaxIds("PRM_MASTER_EMPLOYEE_TAX", new DataSetDataBridge(data), out affected);
+        Assert.Equal(4, affected);
     }
 
     [Fact]

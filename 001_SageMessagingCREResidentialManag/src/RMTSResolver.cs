@@ -16,8 +16,9 @@ namespace Sage.Messaging.CRE.ResidentialManagement.RMTSAssemblyResolver
 	{
 		public RMTSResolver()
 		{
-			// Each new instance adds another handler to the AppDomain and none is ever removed, so
-			// with several instances the same lookup runs once per instance.
+			// The handler is taken off before it is added, so however many instances there are, the
+			// AppDomain holds it once.
+			AppDomain.CurrentDomain.AssemblyResolve -= new ResolveEventHandler(ResolveAssembly);
 			AppDomain.CurrentDomain.AssemblyResolve += new ResolveEventHandler(ResolveAssembly);
 		}
 

@@ -48,8 +48,9 @@ namespace Sage.Reporting.CRE.ResidentialManagement
 				// initialize first or the path is formatted as empty.
 				if(_strDSNCustomName == null)
 				{
-					_strDSNCustomName = CreateUnique_strDSNName();
-					AddTimberlineDSN(_strDSNCustomName, _strDataPath, CUSTOM);
+					string strDSNName = CreateUnique_strDSNName();
+					AddTimberlineDSN(strDSNName, _strDataPath, CUSTOM);
+					_strDSNCustomName = strDSNName;
 				}
 				return _strDSNCustomName;
 			}
@@ -61,8 +62,9 @@ namespace Sage.Reporting.CRE.ResidentialManagement
 			{
 				if(_strDSNStandardName == null)
 				{
-					_strDSNStandardName = CreateUnique_strDSNName();
-					AddTimberlineDSN(_strDSNStandardName, _strDataPath, STANDARDMODE);
+					string strDSNName = CreateUnique_strDSNName();
+					AddTimberlineDSN(strDSNName, _strDataPath, STANDARDMODE);
+					_strDSNStandardName = strDSNName;
 				}
 				return _strDSNStandardName;
 			}
@@ -73,8 +75,9 @@ namespace Sage.Reporting.CRE.ResidentialManagement
 			{
 				if(_strDSNDictionaryName == null)
 				{
-					_strDSNDictionaryName = CreateUnique_strDSNName();
-					AddTimberlineDSN(_strDSNDictionaryName, _strDataPath, DICTIONARY);
+					string strDSNName = CreateUnique_strDSNName();
+					AddTimberlineDSN(strDSNName, _strDataPath, DICTIONARY);
+					_strDSNDictionaryName = strDSNName;
 				}
 				return _strDSNDictionaryName;
 			}
@@ -95,8 +98,7 @@ namespace Sage.Reporting.CRE.ResidentialManagement
 			if (!bRet)
 			{
 				_strDSNEntry = null;
-				// The name field is already set when this throws, so the next read returns it
-				// without retrying the add.
+				// The name field is set only after a successful add, so the next read tries again.
 				throw new System.ApplicationException("TimberlineTempDSN.Configure failed on SQLConfigDataSource");
 			}
 		}

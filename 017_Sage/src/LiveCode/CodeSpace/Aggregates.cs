@@ -41,14 +41,18 @@ namespace Sage.LiveCode.CodeSpace
 			// The guard avoids dividing by zero. An empty table averages to 0.
 			if (dataTable.Rows.Count != 0)
 			{
+				int values = 0;
 				foreach (DataRow row in dataTable.Rows)
 				{
-					// Each value is converted to double. For example, 2, 4 and 9 sum to 15, which
-					// divided by 3 rows gives 5.
-					double val = (double) Convert.ChangeType(row[fieldName], typeof (double));
+					// Nulls are left out, as in SQL. Each value is converted to double. For example,
+					// 2, 4 and 9 sum to 15, which divided by 3 values gives 5.
+					if (row[fieldName] == DBNull.Value) continue;
+					double val = ToDouble(row[fieldName]);
 					avg += val;
+					values++;
 				}
-				avg = avg/dataTable.Rows.Count;
+				// A column of nulls alone averages to 0 as well.
+				avg = values == 0 ? 0 : avg/values;
 			}
 			UpdateDataSetWithValue(dataSet, "AVG_RESULTS", typeof(double), avg);
 		}
@@ -82,7 +86,9 @@ namespace Sage.LiveCode.CodeSpace
 			double sum = 0;
 			foreach (DataRow row in dataTable.Rows)
 			{
-				double val = (double)Convert.ChangeType(row[fieldName], typeof(double));
+				// Nulls are left out, as in SQL.
+				if (row[fieldName] == DBNull.Value) continue;
+				double val = ToDouble(row[fieldName]);
 				sum += val;
 			}
 			UpdateDataSetWithValue(dataSet, "SUM_RESULTS", typeof(double), sum);
@@ -131,7 +137,8 @@ namespace Sage.LiveCode.CodeSpace
 			ArrayList result = new ArrayList();
 			foreach (DataRow row in dataTable.Rows)
 			{
-				result.Add(row[selectField]);
+				// Nulls are left out, as in SQL, since they do not compare with values.
+				if (row[selectField] != DBNull.Value) result.Add(row[selectField]);
 			}
 			// ArrayList.Sort uses each value's default comparison. After sorting, index 0 is the
 			// minimum and the last index is the maximum.
@@ -171,7 +178,8 @@ namespace Sage.LiveCode.CodeSpace
 			ArrayList result = new ArrayList();
 			foreach (DataRow row in dataTable.Rows)
 			{
-				result.Add(row[selectField]);
+				// Nulls are left out, as in SQL, since they do not compare with values.
+				if (row[selectField] != DBNull.Value) result.Add(row[selectField]);
 			}
 			result.Sort();
 			if (result.Count != 0)
@@ -199,13 +207,22 @@ namespace Sage.LiveCode.CodeSpace
 		}
 
 		/// <summary>
+		/// A value as a double; a char counts as its character code.
+		/// </summary>
+		private static double ToDouble(object value)
+		{
+			return value is char ? (char)value : Convert.ToDouble(value);
+		}
+
+		/// <summary>
 		/// Will determine if the type is a number
 		/// </summary>
 		private static bool IsNumberType(Type t)
 		{
 			bool numberType = false;
-			// char is counted as a number. decimal, sbyte and other types not listed here are not.
+			// char is counted as a number. sbyte and other types not listed here are not.
 			if (t == typeof(double) ||
+				t == typeof(decimal) ||
 				t == typeof(uint) ||
 				t == typeof(int) ||
 				t == typeof(ushort) ||

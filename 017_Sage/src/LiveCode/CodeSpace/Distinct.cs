@@ -25,7 +25,9 @@ namespace Sage.LiveCode.CodeSpace
 					string key = "";
 					foreach (object item in itemArray)
 					{
-						key += string.Format("{0}\u0001", item.ToString());
+						// A null gets its own mark, apart from an empty string, and a timestamp keeps
+						// its fractions of a second.
+						key += string.Format("{0}\u0001", item == DBNull.Value ? "\u0002" : item is DateTime ? ((DateTime)item).ToString("o") : item.ToString());
 					}
 
 					if (duplicates.Contains(key) == false)

@@ -54,9 +54,9 @@ namespace Sage.Data.CRE.Payroll
 			// Mirrors "WHERE ACSLFIN = 1 and ACPRYR = @payrollYear". The year is bound as a
 			// string.
 			temp = dbconnection.ExecuteScan("__paramPRM_ACAAllocHoursTableName", " ACSLFIN = 1   AND   ACPRYR = __parampayrollYear ", dataParams, basicParams, columnToSelect, info, LockAction.None, "");
-			results.Tables.Add(temp);
 			if (temp != null)
 			{
+				results.Tables.Add(temp);
 				// An empty sort leaves the view in scan order.
 				results.Tables[0].DefaultView.Sort = "";
 				// Taken before COUNT runs, because COUNT replaces the EMPID table.
@@ -98,9 +98,9 @@ namespace Sage.Data.CRE.Payroll
             DataTable temp = null;
             // Mirrors "WHERE GROUP=@payGroupId".
             temp = dbconnection.ExecuteScan("__paramPRS_SystemPayGroupTableName", " GROUP = __parampayGroupId ", dataParams, basicParams, columnToSelect, info, LockAction.None, "");
-            results.Tables.Add(temp);
             if (temp != null)
             {
+                results.Tables.Add(temp);
                 results.Tables[0].DefaultView.Sort = "";
                 recordsaffected = results.Tables[0].Rows.Count;
             }
@@ -137,9 +137,9 @@ namespace Sage.Data.CRE.Payroll
 			// Both keys must match. This mirrors "WHERE EPEMPID = @employeeId AND EPPAYID =
 			// @payId".
 			temp = dbconnection.ExecuteScan ("__paramPRM_EmployeePayTableName", " EPEMPID = __paramemployeeId   AND   EPPAYID = __parampayId ", dataParams, basicParams, columnToSelect, info, LockAction.None, "");
-			results.Tables.Add (temp);
 			if (temp != null)
 			{
+				results.Tables.Add (temp);
 				results.Tables[0].DefaultView.Sort = "";
 				recordsaffected = results.Tables[0].Rows.Count;
 			}
@@ -174,9 +174,9 @@ namespace Sage.Data.CRE.Payroll
 			DataTable temp = null;
 			// Both keys must match. This mirrors "WHERE RTID = @rateId AND RTKEY = @rateKey".
 			temp = dbconnection.ExecuteScan("__paramPRS_SystemPayRateTableName", " RTID = __paramrateId   AND   RTKEY = __paramrateKey ", dataParams, basicParams, columnToSelect, info, LockAction.None, "");
-			results.Tables.Add(temp);
 			if (temp != null)
 			{
+				results.Tables.Add(temp);
 				results.Tables[0].DefaultView.Sort = "";
 				recordsaffected = results.Tables[0].Rows.Count;
 			}
@@ -209,9 +209,9 @@ namespace Sage.Data.CRE.Payroll
 			// The empty filter matches the original query, which has no WHERE clause, so every
 			// settings row is read.
 			temp = dbconnection.ExecuteScan ("__paramPRS_SystemPayRateSettingTableName", "", dataParams, basicParams, columnToSelect, info, LockAction.None, "");
-			results.Tables.Add(temp);
 			if (temp != null)
 			{
+				results.Tables.Add(temp);
 				results.Tables[0].DefaultView.Sort = "";
 				recordsaffected = results.Tables[0].Rows.Count;
 			}

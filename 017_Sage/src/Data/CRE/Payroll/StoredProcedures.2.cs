@@ -145,8 +145,8 @@ namespace Sage.Data.CRE.Payroll {
             // supplied through __valuepairs, so the key added above and the token in this string
             // must match exactly.
             __tbl = dbconnection.ExecuteScan("PRX_TAX_TAX", " TXID = __paramtaxID ", __valuepairs, __orderby, __spselectcolumns, __groupby, Sage.LiveCode.CodeSpace.LockAction.None, "");
-            result.Tables.Add(__tbl);
             if ((__tbl != null)) {
+                result.Tables.Add(__tbl);
                 // Clearing Sort keeps the default view in the order ExecuteScan returned, which
                 // matches the empty __orderby. No ordering is imposed here.
                 result.Tables[0].DefaultView.Sort = "";
@@ -186,8 +186,8 @@ namespace Sage.Data.CRE.Payroll {
             // PRM_MASTER_PAYROLL_CONTROLS is returned. recordsaffected reports how many rows that
             // is.
             __tbl = dbconnection.ExecuteScan("PRM_MASTER_PAYROLL_CONTROLS", "", __valuepairs, __orderby, __spselectcolumns, __groupby, Sage.LiveCode.CodeSpace.LockAction.None, "");
-            result.Tables.Add(__tbl);
             if ((__tbl != null)) {
+                result.Tables.Add(__tbl);
                 result.Tables[0].DefaultView.Sort = "";
                 recordsaffected = result.Tables[0].Rows.Count;
             }
@@ -365,8 +365,8 @@ namespace Sage.Data.CRE.Payroll {
             // must stay identical. The attributes record PRM_MASTER_EMPLOYEE_STATE in angle
             // brackets as the default table for this parameter.
             __tbl = dbconnection.ExecuteScan("__paramEmpStateTableName", "", __valuepairs, __orderby, __spselectcolumns, __groupby, Sage.LiveCode.CodeSpace.LockAction.None, "");
-            result.Tables.Add(__tbl);
             if ((__tbl != null)) {
+                result.Tables.Add(__tbl);
                 result.Tables[0].DefaultView.Sort = "";
                 recordsaffected = result.Tables[0].Rows.Count;
             }
@@ -442,8 +442,8 @@ namespace Sage.Data.CRE.Payroll {
             // entry in __valuepairs. It must equal that key character for character. The default
             // recorded in the attributes is PRM_MASTER_EMPLOYEE_TAX.
             __tbl = dbconnection.ExecuteScan("__paramEmpTaxTableName", "", __valuepairs, __orderby, __spselectcolumns, __groupby, Sage.LiveCode.CodeSpace.LockAction.None, "");
-            result.Tables.Add(__tbl);
             if ((__tbl != null)) {
+                result.Tables.Add(__tbl);
                 result.Tables[0].DefaultView.Sort = "";
                 recordsaffected = result.Tables[0].Rows.Count;
             }
@@ -495,8 +495,8 @@ namespace Sage.Data.CRE.Payroll {
             // This is the parameter key, not a table name, and it must equal the __valuepairs key
             // above. The attributes record PRM_MASTER_EMPLOYEE_PAY as the default.
             __tbl = dbconnection.ExecuteScan("__paramEmpPayTableName", "", __valuepairs, __orderby, __spselectcolumns, __groupby, Sage.LiveCode.CodeSpace.LockAction.None, "");
-            result.Tables.Add(__tbl);
             if ((__tbl != null)) {
+                result.Tables.Add(__tbl);
                 result.Tables[0].DefaultView.Sort = "";
                 recordsaffected = result.Tables[0].Rows.Count;
             }
@@ -553,8 +553,8 @@ namespace Sage.Data.CRE.Payroll {
             // This is the parameter key, not a table name, and it must equal the __valuepairs key
             // above. The attributes record PRM_MASTER_EMPLOYEE_FRINGE as the default.
             __tbl = dbconnection.ExecuteScan("__paramEmpFringeTableName", "", __valuepairs, __orderby, __spselectcolumns, __groupby, Sage.LiveCode.CodeSpace.LockAction.None, "");
-            result.Tables.Add(__tbl);
             if ((__tbl != null)) {
+                result.Tables.Add(__tbl);
                 result.Tables[0].DefaultView.Sort = "";
                 recordsaffected = result.Tables[0].Rows.Count;
             }
@@ -607,8 +607,8 @@ namespace Sage.Data.CRE.Payroll {
             // This is the parameter key, not a table name, and it must equal the __valuepairs key
             // above. The attributes record PRM_MASTER_EMPLOYEE_DEDUCT as the default.
             __tbl = dbconnection.ExecuteScan("__paramEmpDeductTableName", "", __valuepairs, __orderby, __spselectcolumns, __groupby, Sage.LiveCode.CodeSpace.LockAction.None, "");
-            result.Tables.Add(__tbl);
             if ((__tbl != null)) {
+                result.Tables.Add(__tbl);
                 result.Tables[0].DefaultView.Sort = "";
                 recordsaffected = result.Tables[0].Rows.Count;
             }
@@ -648,8 +648,8 @@ namespace Sage.Data.CRE.Payroll {
             // This is the same table-name key as in spEmployeeTaxInfo and must equal the key added
             // to __valuepairs above.
             __tbl = dbconnection.ExecuteScan("__paramEmpTaxTableName", "", __valuepairs, __orderby, __spselectcolumns, __groupby, Sage.LiveCode.CodeSpace.LockAction.None, "");
-            result.Tables.Add(__tbl);
             if ((__tbl != null)) {
+                result.Tables.Add(__tbl);
                 // ApplyDistinct runs before the row count, so recordsaffected counts distinct tax
                 // IDs rather than scanned rows. For example, three scanned rows holding only two
                 // different ETTXID values give 2. The scan itself is given no distinct or
@@ -696,8 +696,8 @@ namespace Sage.Data.CRE.Payroll {
             // This is the parameter key, not a table name, and it must equal the __valuepairs key
             // above. The attributes record PRM_MASTER_FEDERAL_EMPLOYER_ID as the default.
             __tbl = dbconnection.ExecuteScan("__paramPRM_FedEmployerId", "", __valuepairs, __orderby, __spselectcolumns, __groupby, Sage.LiveCode.CodeSpace.LockAction.None, "");
-            result.Tables.Add(__tbl);
             if ((__tbl != null)) {
+                result.Tables.Add(__tbl);
                 result.Tables[0].DefaultView.Sort = "";
                 recordsaffected = result.Tables[0].Rows.Count;
             }
@@ -737,8 +737,8 @@ namespace Sage.Data.CRE.Payroll {
             // This is the parameter key, not a table name, and it must equal the __valuepairs key
             // above. The attributes record PRM_MASTER_PAYROLL_CONTROLS as the default.
             __tbl = dbconnection.ExecuteScan("__paramPRM_PayrollControls", "", __valuepairs, __orderby, __spselectcolumns, __groupby, Sage.LiveCode.CodeSpace.LockAction.None, "");
-            result.Tables.Add(__tbl);
             if ((__tbl != null)) {
+                result.Tables.Add(__tbl);
                 result.Tables[0].DefaultView.Sort = "";
                 recordsaffected = result.Tables[0].Rows.Count;
             }
@@ -793,8 +793,8 @@ namespace Sage.Data.CRE.Payroll {
             // This uses the same key as spGetCurrentYear, with PRM_MASTER_PAYROLL_CONTROLS as the
             // recorded default. The string must equal the __valuepairs key above.
             __tbl = dbconnection.ExecuteScan("__paramPRM_PayrollControls", "", __valuepairs, __orderby, __spselectcolumns, __groupby, Sage.LiveCode.CodeSpace.LockAction.None, "");
-            result.Tables.Add(__tbl);
             if ((__tbl != null)) {
+                result.Tables.Add(__tbl);
                 result.Tables[0].DefaultView.Sort = "";
                 recordsaffected = result.Tables[0].Rows.Count;
             }

@@ -54,9 +54,9 @@ namespace Sage.Data.CRE.Payroll
 			// collection stands for the "*" column list in the attributes, so every column of the
 			// resolved table comes back. An empty whereclause means no row filter.
 			cTL_TS_COMPANY_INFORMATION = dbconnection.ExecuteScan(tablename: "__paramCTL_COMP_INFO", whereclause: "", parameters: ht__paramCTL_COMP_INFO, projectedcolumns: projectedcolumns, selectstatements: selectstatements, columnalias: columnalias, wantstoupdatewithlock: LockAction.NONE, comment: "");
-			ResultSet.Tables.Add(cTL_TS_COMPANY_INFORMATION);
 			if(cTL_TS_COMPANY_INFORMATION != null)
 			{
+				ResultSet.Tables.Add(cTL_TS_COMPANY_INFORMATION);
 				// An empty sort string keeps the view in the order the scan returned the rows,
 				// with no sort applied.
 				ResultSet.Tables[0].DefaultView.Sort = "";
@@ -112,9 +112,9 @@ namespace Sage.Data.CRE.Payroll
 			jCM_MASTER_JOB = dbconnection.ExecuteScan(tablename: "JCM_MASTER_JOB", whereclause: "", parameters: ht_, projectedcolumns: projectedcolumns, selectstatements: selectstatements, columnalias: columnalias, wantstoupdatewithlock: LockAction.NONE, comment: "");
 			// Tables.Add names nothing here. The result table keeps whatever name the bridge gave
 			// it, so callers should use index 0 rather than a name.
-			ResultSet.Tables.Add(jCM_MASTER_JOB);
 			if(jCM_MASTER_JOB != null)
 			{
+				ResultSet.Tables.Add(jCM_MASTER_JOB);
 				ResultSet.Tables[0].DefaultView.Sort = "";
 				recordsaffected = ResultSet.Tables[0].Rows.Count;
 			}
@@ -162,9 +162,9 @@ namespace Sage.Data.CRE.Payroll
 			// StoredProcedureOriginalQueryAttribute. Rows whose JCERT is anything other than 1,
 			// including null, are left out.
 			jCM_MASTER_JOB = dbconnection.ExecuteScan(tablename: "JCM_MASTER_JOB", whereclause: " JCERT = 1 ", parameters: ht_, projectedcolumns: projectedcolumns, selectstatements: selectstatements, columnalias: columnalias, wantstoupdatewithlock: LockAction.NONE, comment: "");
-			ResultSet.Tables.Add(jCM_MASTER_JOB);
 			if(jCM_MASTER_JOB != null)
 			{
+				ResultSet.Tables.Add(jCM_MASTER_JOB);
 				ResultSet.Tables[0].DefaultView.Sort = "";
 				recordsaffected = ResultSet.Tables[0].Rows.Count;
 			}
@@ -214,9 +214,9 @@ namespace Sage.Data.CRE.Payroll
 			// The projected columns limit the result to CCID and CCDESC even though the resolved
 			// table may hold more.
 			pRS_SYSTEM_CERTIFIED_CLASS = dbconnection.ExecuteScan(tablename: "__paramPRS_CertClassTableName", whereclause: "", parameters: ht__paramPRS_CertClassTableName, projectedcolumns: projectedcolumns, selectstatements: selectstatements, columnalias: columnalias, wantstoupdatewithlock: LockAction.NONE, comment: "");
-			ResultSet.Tables.Add(pRS_SYSTEM_CERTIFIED_CLASS);
 			if(pRS_SYSTEM_CERTIFIED_CLASS != null)
 			{
+				ResultSet.Tables.Add(pRS_SYSTEM_CERTIFIED_CLASS);
 				ResultSet.Tables[0].DefaultView.Sort = "";
 				recordsaffected = ResultSet.Tables[0].Rows.Count;
 			}
@@ -259,9 +259,9 @@ namespace Sage.Data.CRE.Payroll
             DataTable pRS_SYSTEM_W_2_FORM = null;
 			// An empty projection means all columns, matching "*" in the attributes.
 			pRS_SYSTEM_W_2_FORM = dbconnection.ExecuteScan(tablename: "__paramPRS_W2SetupTableName", whereclause: "", parameters: ht__paramPRS_W2SetupTableName, projectedcolumns: projectedcolumns, selectstatements: selectstatements, columnalias: columnalias, wantstoupdatewithlock: LockAction.NONE, comment: "");
-			ResultSet.Tables.Add(pRS_SYSTEM_W_2_FORM);
 			if(pRS_SYSTEM_W_2_FORM != null)
 			{
+				ResultSet.Tables.Add(pRS_SYSTEM_W_2_FORM);
 				ResultSet.Tables[0].DefaultView.Sort = "";
 				recordsaffected = ResultSet.Tables[0].Rows.Count;
 			}
@@ -305,9 +305,9 @@ namespace Sage.Data.CRE.Payroll
 			// Like the W-2 setup, this has no filter and no projection, so every row and column of
 			// the resolved table is returned.
 			pRS_SYSTEM_T4_FORMS = dbconnection.ExecuteScan(tablename: "__paramPRS_T4SetupTableName", whereclause: "", parameters: ht__paramPRS_T4SetupTableName, projectedcolumns: projectedcolumns, selectstatements: selectstatements, columnalias: columnalias, wantstoupdatewithlock: LockAction.NONE, comment: "");
-			ResultSet.Tables.Add(pRS_SYSTEM_T4_FORMS);
 			if(pRS_SYSTEM_T4_FORMS != null)
 			{
+				ResultSet.Tables.Add(pRS_SYSTEM_T4_FORMS);
 				ResultSet.Tables[0].DefaultView.Sort = "";
 				recordsaffected = ResultSet.Tables[0].Rows.Count;
 			}
@@ -349,9 +349,9 @@ namespace Sage.Data.CRE.Payroll
 			// Here tablename is the literal table, unlike the prefixed procedures, where it is a
 			// parameter key.
 			pRX_TAX_TAX = dbconnection.ExecuteScan(tablename: "PRX_TAX_TAX", whereclause: "", parameters: ht_, projectedcolumns: projectedcolumns, selectstatements: selectstatements, columnalias: columnalias, wantstoupdatewithlock: LockAction.NONE, comment: "");
-			ResultSet.Tables.Add(pRX_TAX_TAX);
 			if(pRX_TAX_TAX != null)
 			{
+				ResultSet.Tables.Add(pRX_TAX_TAX);
 				ResultSet.Tables[0].DefaultView.Sort = "";
 				recordsaffected = ResultSet.Tables[0].Rows.Count;
 			}
@@ -394,9 +394,9 @@ namespace Sage.Data.CRE.Payroll
             DataTable pRM_MASTER_COMPANY_TAX_RATE = null;
 			// No filter is applied, so every rate row in the resolved table comes back.
 			pRM_MASTER_COMPANY_TAX_RATE = dbconnection.ExecuteScan(tablename: "__paramPRM_Company_Tax_Rate", whereclause: "", parameters: ht__paramPRM_Company_Tax_Rate, projectedcolumns: projectedcolumns, selectstatements: selectstatements, columnalias: columnalias, wantstoupdatewithlock: LockAction.NONE, comment: "");
-			ResultSet.Tables.Add(pRM_MASTER_COMPANY_TAX_RATE);
 			if(pRM_MASTER_COMPANY_TAX_RATE != null)
 			{
+				ResultSet.Tables.Add(pRM_MASTER_COMPANY_TAX_RATE);
 				ResultSet.Tables[0].DefaultView.Sort = "";
 				recordsaffected = ResultSet.Tables[0].Rows.Count;
 			}
@@ -438,9 +438,9 @@ namespace Sage.Data.CRE.Payroll
 			recordsaffected = 0;
             DataTable pRS_SYSTEM_DEDUCTION = null;
 			pRS_SYSTEM_DEDUCTION = dbconnection.ExecuteScan(tablename: "__paramPRS_DeductionTableName", whereclause: "", parameters: ht__paramPRS_DeductionTableName, projectedcolumns: projectedcolumns, selectstatements: selectstatements, columnalias: columnalias, wantstoupdatewithlock: LockAction.NONE, comment: "");
-			ResultSet.Tables.Add(pRS_SYSTEM_DEDUCTION);
 			if(pRS_SYSTEM_DEDUCTION != null)
 			{
+				ResultSet.Tables.Add(pRS_SYSTEM_DEDUCTION);
 				ResultSet.Tables[0].DefaultView.Sort = "";
 				recordsaffected = ResultSet.Tables[0].Rows.Count;
 			}
@@ -482,9 +482,9 @@ namespace Sage.Data.CRE.Payroll
 			recordsaffected = 0;
             DataTable pRS_SYSTEM_FRINGE = null;
 			pRS_SYSTEM_FRINGE = dbconnection.ExecuteScan(tablename: "__paramPRS_FringeTableName", whereclause: "", parameters: ht__paramPRS_FringeTableName, projectedcolumns: projectedcolumns, selectstatements: selectstatements, columnalias: columnalias, wantstoupdatewithlock: LockAction.NONE, comment: "");
-			ResultSet.Tables.Add(pRS_SYSTEM_FRINGE);
 			if(pRS_SYSTEM_FRINGE != null)
 			{
+				ResultSet.Tables.Add(pRS_SYSTEM_FRINGE);
 				ResultSet.Tables[0].DefaultView.Sort = "";
 				recordsaffected = ResultSet.Tables[0].Rows.Count;
 			}
@@ -526,9 +526,9 @@ namespace Sage.Data.CRE.Payroll
 			recordsaffected = 0;
             DataTable pRS_SYSTEM_UNION_ITEM = null;
 			pRS_SYSTEM_UNION_ITEM = dbconnection.ExecuteScan(tablename: "__paramPRS_UnionItemTableName", whereclause: "", parameters: ht__paramPRS_UnionItemTableName, projectedcolumns: projectedcolumns, selectstatements: selectstatements, columnalias: columnalias, wantstoupdatewithlock: LockAction.NONE, comment: "");
-			ResultSet.Tables.Add(pRS_SYSTEM_UNION_ITEM);
 			if(pRS_SYSTEM_UNION_ITEM != null)
 			{
+				ResultSet.Tables.Add(pRS_SYSTEM_UNION_ITEM);
 				ResultSet.Tables[0].DefaultView.Sort = "";
 				recordsaffected = ResultSet.Tables[0].Rows.Count;
 			}
@@ -571,9 +571,9 @@ namespace Sage.Data.CRE.Payroll
             DataTable pRS_SYSTEM_PAY = null;
 			// No filter is applied, so pay rows of every PTYPE are returned.
 			pRS_SYSTEM_PAY = dbconnection.ExecuteScan(tablename: "__paramPRS_SystemPayTableName", whereclause: "", parameters: ht__paramPRS_SystemPayTableName, projectedcolumns: projectedcolumns, selectstatements: selectstatements, columnalias: columnalias, wantstoupdatewithlock: LockAction.NONE, comment: "");
-			ResultSet.Tables.Add(pRS_SYSTEM_PAY);
 			if(pRS_SYSTEM_PAY != null)
 			{
+				ResultSet.Tables.Add(pRS_SYSTEM_PAY);
 				ResultSet.Tables[0].DefaultView.Sort = "";
 				recordsaffected = ResultSet.Tables[0].Rows.Count;
 			}
@@ -618,9 +618,9 @@ namespace Sage.Data.CRE.Payroll
 			// in StoredProcedureOriginalQueryAttribute. For the unfiltered list of the same table,
 			// use spGetAllSystemPays.
 			pRS_SYSTEM_PAY = dbconnection.ExecuteScan(tablename: "__paramPRS_PayTableName", whereclause: " PTYPE = 3 ", parameters: ht__paramPRS_PayTableName, projectedcolumns: projectedcolumns, selectstatements: selectstatements, columnalias: columnalias, wantstoupdatewithlock: LockAction.NONE, comment: "");
-			ResultSet.Tables.Add(pRS_SYSTEM_PAY);
 			if(pRS_SYSTEM_PAY != null)
 			{
+				ResultSet.Tables.Add(pRS_SYSTEM_PAY);
 				ResultSet.Tables[0].DefaultView.Sort = "";
 				recordsaffected = ResultSet.Tables[0].Rows.Count;
 			}
@@ -662,9 +662,9 @@ namespace Sage.Data.CRE.Payroll
 			recordsaffected = 0;
             DataTable pRS_SYSTEM_PAY_GROUP = null;
 			pRS_SYSTEM_PAY_GROUP = dbconnection.ExecuteScan(tablename: "__paramPRS_PayGroupTableName", whereclause: "", parameters: ht__paramPRS_PayGroupTableName, projectedcolumns: projectedcolumns, selectstatements: selectstatements, columnalias: columnalias, wantstoupdatewithlock: LockAction.NONE, comment: "");
-			ResultSet.Tables.Add(pRS_SYSTEM_PAY_GROUP);
 			if(pRS_SYSTEM_PAY_GROUP != null)
 			{
+				ResultSet.Tables.Add(pRS_SYSTEM_PAY_GROUP);
 				ResultSet.Tables[0].DefaultView.Sort = "";
 				recordsaffected = ResultSet.Tables[0].Rows.Count;
 			}
@@ -708,9 +708,9 @@ namespace Sage.Data.CRE.Payroll
 			// No filter is applied, so every settings row is returned. Callers decide which row
 			// applies.
 			pRS_SYSTEM_ROE_SETTINGS = dbconnection.ExecuteScan(tablename: "__paramPRS_ROESettingsTableName", whereclause: "", parameters: ht__paramPRS_ROESettingsTableName, projectedcolumns: projectedcolumns, selectstatements: selectstatements, columnalias: columnalias, wantstoupdatewithlock: LockAction.NONE, comment: "");
-			ResultSet.Tables.Add(pRS_SYSTEM_ROE_SETTINGS);
 			if(pRS_SYSTEM_ROE_SETTINGS != null)
 			{
+				ResultSet.Tables.Add(pRS_SYSTEM_ROE_SETTINGS);
 				ResultSet.Tables[0].DefaultView.Sort = "";
 				recordsaffected = ResultSet.Tables[0].Rows.Count;
 			}

@@ -64,9 +64,9 @@ namespace Sage.Data.CRE.Payroll
 			// row can match and an empty table is returned. The last argument asks the bridge to
 			// order the scan by CKDATE.
 			datatable = dbconnection.ExecuteScan("__paramPRT_CUR_CheckTableName", " CKDATE >= __paramstartDate   AND   CKDATE <= __paramendDate ", __parameterbindings, __joinBindings, __selectfilterCollection, __viewbindings, LockAction.None, "CKDATE");
-			dataset.Tables.Add(datatable);
 			if (datatable!=null)
 			{
+			 dataset.Tables.Add(datatable);
 			 // Sorting the DefaultView affects only views read through it, not the order of Rows.
 			 // It repeats the CKDATE order requested from the scan.
 			 dataset.Tables[0].DefaultView.Sort = "CKDATE";
@@ -109,9 +109,9 @@ namespace Sage.Data.CRE.Payroll
 			// string that differs only in format from the stored value matches nothing. Ordering
 			// still uses the check date CKDATE.
 			datatable = dbconnection.ExecuteScan("__paramPRT_CUR_CheckTableName", " CKPEDT = __paramendDate ", __parameterbindings, __joinBindings, __selectfilterCollection, __viewbindings, LockAction.None, "CKDATE");
-			dataset.Tables.Add(datatable);
 			if (datatable!=null)
 			{
+			 dataset.Tables.Add(datatable);
 			 // The view is sorted by CKDATE even though the filter is on CKPEDT. Checks within one
 			 // period end therefore come back in check date order.
 			 dataset.Tables[0].DefaultView.Sort = "CKDATE";
@@ -159,9 +159,9 @@ namespace Sage.Data.CRE.Payroll
 			// An empty filter string and an empty order column mean every row is read, in whatever
 			// order the bridge yields them.
 			datatable = dbconnection.ExecuteScan("__paramPRT_CUR_CheckTaxTableName", "", __parameterbindings, __joinBindings, __selectfilterCollection, __viewbindings, LockAction.None, "");
-			dataset.Tables.Add(datatable);
 			if (datatable!=null)
 			{
+			 dataset.Tables.Add(datatable);
 			 // An empty sort string leaves the view in row order.
 			 dataset.Tables[0].DefaultView.Sort = "";
 
@@ -202,9 +202,9 @@ namespace Sage.Data.CRE.Payroll
 			// No filter is applied, so the result holds every deduction row for all employees and
 			// periods.
 			datatable = dbconnection.ExecuteScan("__paramPRT_CUR_CheckDeductTableName", "", __parameterbindings, __joinBindings, __selectfilterCollection, __viewbindings, LockAction.None, "");
-			dataset.Tables.Add(datatable);
 			if (datatable!=null)
 			{
+			 dataset.Tables.Add(datatable);
 			 dataset.Tables[0].DefaultView.Sort = "";
 
 				 recordsaffected = dataset.Tables[0].Rows.Count;
@@ -242,9 +242,9 @@ namespace Sage.Data.CRE.Payroll
 			DataTable datatable = null;
 			// There is no filter or order, so callers must match rows to checks themselves.
 			datatable = dbconnection.ExecuteScan("__paramPRT_CUR_CheckFringeTableName", "", __parameterbindings, __joinBindings, __selectfilterCollection, __viewbindings, LockAction.None, "");
-			dataset.Tables.Add(datatable);
 			if (datatable!=null)
 			{
+			 dataset.Tables.Add(datatable);
 			 dataset.Tables[0].DefaultView.Sort = "";
 
 				 recordsaffected = dataset.Tables[0].Rows.Count;
@@ -276,9 +276,9 @@ namespace Sage.Data.CRE.Payroll
 			recordsaffected = 0;
 			DataTable datatable = null;
 			datatable = dbconnection.ExecuteScan("__paramPRT_CUR_CheckPayTableName", "", __parameterbindings, __joinBindings, __selectfilterCollection, __viewbindings, LockAction.None, "");
-			dataset.Tables.Add(datatable);
 			if (datatable!=null)
 			{
+			 dataset.Tables.Add(datatable);
 			 dataset.Tables[0].DefaultView.Sort = "";
 
 				 recordsaffected = dataset.Tables[0].Rows.Count;
@@ -314,9 +314,9 @@ namespace Sage.Data.CRE.Payroll
 			// The bound key __paramendDate must match the token in this filter text, or the
 			// comparison has no value to use. No order is requested.
 			datatable = dbconnection.ExecuteScan("__paramPRT_CUR_DailyDistTableName", " DDPEDT = __paramendDate ", __parameterbindings, __joinBindings, __selectfilterCollection, __viewbindings, LockAction.None, "");
-			dataset.Tables.Add(datatable);
 			if (datatable!=null)
 			{
+			 dataset.Tables.Add(datatable);
 			 dataset.Tables[0].DefaultView.Sort = "";
 
 				 recordsaffected = dataset.Tables[0].Rows.Count;
@@ -350,9 +350,9 @@ namespace Sage.Data.CRE.Payroll
 			DataTable datatable = null;
 			// The whole time table is read unfiltered, so the result grows with the table.
 			datatable = dbconnection.ExecuteScan("__paramPRT_CUR_TimeTableName", "", __parameterbindings, __joinBindings, __selectfilterCollection, __viewbindings, LockAction.None, "");
-			dataset.Tables.Add(datatable);
 			if (datatable!=null)
 			{
+			 dataset.Tables.Add(datatable);
 			 dataset.Tables[0].DefaultView.Sort = "";
 
 				 recordsaffected = dataset.Tables[0].Rows.Count;
@@ -387,9 +387,9 @@ namespace Sage.Data.CRE.Payroll
 			// The table name is supplied by the caller through the binding, so the same routine
 			// can read any table bound under this key.
 			datatable = dbconnection.ExecuteScan("__paramPRT_HIST_CheckTableName", "", __parameterbindings, __joinBindings, __selectfilterCollection, __viewbindings, LockAction.None, "");
-			dataset.Tables.Add(datatable);
 			if (datatable!=null)
 			{
+			 dataset.Tables.Add(datatable);
 			 dataset.Tables[0].DefaultView.Sort = "";
 
 				 recordsaffected = dataset.Tables[0].Rows.Count;
@@ -420,9 +420,9 @@ namespace Sage.Data.CRE.Payroll
 			// This reads the entire history tax table. Unlike the current tax routine, it does not
 			// restrict the columns.
 			datatable = dbconnection.ExecuteScan("__paramPRT_HIST_CheckTaxTableName", "", __parameterbindings, __joinBindings, __selectfilterCollection, __viewbindings, LockAction.None, "");
-			dataset.Tables.Add(datatable);
 			if (datatable!=null)
 			{
+			 dataset.Tables.Add(datatable);
 			 dataset.Tables[0].DefaultView.Sort = "";
 
 				 recordsaffected = dataset.Tables[0].Rows.Count;
@@ -452,9 +452,9 @@ namespace Sage.Data.CRE.Payroll
 			DataTable datatable = null;
 			// This reads the entire history pay table, all columns, unfiltered.
 			datatable = dbconnection.ExecuteScan("__paramPRT_HIST_CheckPayTableName", "", __parameterbindings, __joinBindings, __selectfilterCollection, __viewbindings, LockAction.None, "");
-			dataset.Tables.Add(datatable);
 			if (datatable!=null)
 			{
+			 dataset.Tables.Add(datatable);
 			 dataset.Tables[0].DefaultView.Sort = "";
 
 				 recordsaffected = dataset.Tables[0].Rows.Count;
@@ -490,9 +490,9 @@ namespace Sage.Data.CRE.Payroll
 			// Only rows whose TXLEV is 2 or 3 are kept. Rows at any other level are excluded, and
 			// the result is not ordered.
 			datatable = dbconnection.ExecuteScan("PRX_TAX_TAX", " TXLEV = 2   OR   TXLEV = 3 ", __parameterbindings, __joinBindings, __selectfilterCollection, __viewbindings, LockAction.None, "");
-			dataset.Tables.Add(datatable);
 			if (datatable!=null)
 			{
+			 dataset.Tables.Add(datatable);
 			 dataset.Tables[0].DefaultView.Sort = "";
 
 				 // The count reflects the level-filtered rows, not the whole tax table.

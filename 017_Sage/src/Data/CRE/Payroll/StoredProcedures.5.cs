@@ -76,10 +76,10 @@ namespace Sage.Data.CRE.Payroll {
         // name, so the table actually scanned is whatever string the caller passed. The empty
         // filter matches the attribute query, which has no WHERE clause, so every row is returned.
         datatable = dbconnection.ExecuteScan("__paramPRS_AatrixGroupTableName", "", inputparameters, outputparameters, selectcolumns, aliascolumns, Sage.LiveCode.CodeSpace.LockAction.intenttoread, "");
-        // The returned set holds exactly one table, the scan result, so callers read it as
-        // Tables[0].
-        dataset.Tables.Add(datatable);
+        // When the scan gives a table, the returned set holds exactly that one, so callers read
+        // it as Tables[0].
         if (datatable != null) {
+            dataset.Tables.Add(datatable);
             // An empty sort expression leaves the default view in the order the scan produced. The
             // summary's "sorted" means only that.
             dataset.Tables[0].DefaultView.Sort = "";
@@ -131,8 +131,8 @@ namespace Sage.Data.CRE.Payroll {
         // This is the same pattern as the group query: only the table key changes, there is no
         // filter, and three columns are read under a read-intent lock.
         datatable = dbconnection.ExecuteScan("__paramPRS_AatrixGroupItemTableName", "", inputparameters, outputparameters, selectcolumns, aliascolumns, Sage.LiveCode.CodeSpace.LockAction.intenttoread, "");
-        dataset.Tables.Add(datatable);
         if (datatable != null) {
+            dataset.Tables.Add(datatable);
             dataset.Tables[0].DefaultView.Sort = "";
             recordsaffected = dataset.Tables[0].Rows.Count;
             }
@@ -180,8 +180,8 @@ namespace Sage.Data.CRE.Payroll {
         // There is no filter, so every state row in the given table comes back with its two ID
         // columns.
         datatable = dbconnection.ExecuteScan("__paramPRM_StateEmployerIdsName", "", inputparameters, outputparameters, selectcolumns, aliascolumns, Sage.LiveCode.CodeSpace.LockAction.intenttoread, "");
-        dataset.Tables.Add(datatable);
         if (datatable != null) {
+            dataset.Tables.Add(datatable);
             dataset.Tables[0].DefaultView.Sort = "";
             recordsaffected = dataset.Tables[0].Rows.Count;
             }
@@ -452,8 +452,8 @@ namespace Sage.Data.CRE.Payroll {
         // No filter is applied, so this returns every employee row in the named table with all
         // listed columns.
         datatable = dbconnection.ExecuteScan("__paramPRM_EmployeeTableName", "", inputparameters, outputparameters, selectcolumns, aliascolumns, Sage.LiveCode.CodeSpace.LockAction.intenttoread, "");
-        dataset.Tables.Add(datatable);
         if (datatable != null) {
+            dataset.Tables.Add(datatable);
             dataset.Tables[0].DefaultView.Sort = "";
             recordsaffected = dataset.Tables[0].Rows.Count;
             }
@@ -504,8 +504,8 @@ namespace Sage.Data.CRE.Payroll {
         // bounds are inclusive on both sides of each range.
         datatable = dbconnection.ExecuteScan("__paramPRM_EmployeeTableName", " EHIRE >= __paramstartDate   AND   EHIRE <= __paramendDate   OR   EREHIRE >= __param" +
                 "startDate   AND   EREHIRE <= __paramendDate ", inputparameters, outputparameters, selectcolumns, aliascolumns, Sage.LiveCode.CodeSpace.LockAction.intenttoread, "");
-        dataset.Tables.Add(datatable);
         if (datatable != null) {
+            dataset.Tables.Add(datatable);
             dataset.Tables[0].DefaultView.Sort = "";
             recordsaffected = dataset.Tables[0].Rows.Count;
         }
@@ -553,8 +553,8 @@ namespace Sage.Data.CRE.Payroll {
         // reporting-state test and both date ranges all refer to keys added below.
         datatable = dbconnection.ExecuteScan("__paramPRM_EmployeeTableName", " EWORK2 = __paramreportingState   AND   EHIRE >= __paramstartDate   AND   EHIRE <= __par" +
                 "amendDate   OR   EREHIRE >= __paramstartDate   AND   EREHIRE <= __paramendDate ", inputparameters, outputparameters, selectcolumns, aliascolumns, Sage.LiveCode.CodeSpace.LockAction.intenttoread, "");
-        dataset.Tables.Add(datatable);
         if (datatable != null) {
+            dataset.Tables.Add(datatable);
             dataset.Tables[0].DefaultView.Sort = "";
             recordsaffected = dataset.Tables[0].Rows.Count;
             }
@@ -598,8 +598,8 @@ namespace Sage.Data.CRE.Payroll {
         // Rows are limited to the single payroll year passed in. An exact equality test means the
         // year string must match the stored form.
         datatable = dbconnection.ExecuteScan("__paramPRM_ACAAllocHoursTableName", " ACPRYR = __parampayrollYear ", inputparameters, outputparameters, selectcolumns, aliascolumns, Sage.LiveCode.CodeSpace.LockAction.intenttoread, "");
-        dataset.Tables.Add(datatable);
         if (datatable != null) {
+            dataset.Tables.Add(datatable);
             dataset.Tables[0].DefaultView.Sort = "";
             recordsaffected = dataset.Tables[0].Rows.Count;
             }
@@ -641,8 +641,8 @@ namespace Sage.Data.CRE.Payroll {
         // This has the same shape as the allocated-hours query: all columns, with rows restricted
         // to the payroll year held in DPPRYR.
         datatable = dbconnection.ExecuteScan("__paramPRM_ACADependentsTableName", " DPPRYR = __parampayrollYear ", inputparameters, outputparameters, selectcolumns, aliascolumns, Sage.LiveCode.CodeSpace.LockAction.intenttoread, "");
-        dataset.Tables.Add(datatable);
         if (datatable != null) {
+            dataset.Tables.Add(datatable);
             dataset.Tables[0].DefaultView.Sort = "";
             recordsaffected = dataset.Tables[0].Rows.Count;
             }
@@ -722,8 +722,8 @@ namespace Sage.Data.CRE.Payroll {
         datatable = dbconnection.ExecuteScan("__paramPRT_CUR_CheckTaxTableName", " CTEMPID = __paramEmpId   AND   CTLEV = __paramLevel   AND   CTRESST = __paramState" +
                 "   AND   CTPEDT >= __paramPP_Start   AND   CTPEDT <= __paramPP_End   AND   CTTXID <> __" +
                 "paramExcludeTax ", inputparameters, outputparameters, selectcolumns, aliascolumns, Sage.LiveCode.CodeSpace.LockAction.intenttoread, "");
-        dataset.Tables.Add(datatable);
         if (datatable != null) {
+            dataset.Tables.Add(datatable);
             dataset.Tables[0].DefaultView.Sort = "";
             recordsaffected = dataset.Tables[0].Rows.Count;
         }

@@ -342,9 +342,9 @@ namespace Sage.Data.CRE.Payroll
 		    // parameter, sort and value maps are empty, and LockAction.None leaves the rows
 		    // unlocked.
 		    _dataTable = dbconnection.ExecuteScan("PRM_MASTER_EMPLOYEE_STATE", " _RNF_ = -1,-1 ", _parameterMap, _sortOrderCollection, columns, _valueList, LockAction.None,	"");
-		    returnValue.Tables.Add(_dataTable);
 		    if (_dataTable != null)
-		    {    returnValue.Tables[0].DefaultView.Sort = "";
+		    {    returnValue.Tables.Add(_dataTable);
+			    returnValue.Tables[0].DefaultView.Sort = "";
 			    // The number of rows the scan returned, not a count of rows changed.
 			    recordsaffected = returnValue.Tables[0].Rows.Count;
 		    }
@@ -378,9 +378,9 @@ namespace Sage.Data.CRE.Payroll
 		    // call differ from a plain read. recordsaffected still reports whatever rows the scan
 		    // hands back.
 		    _dataTable = dbconnection.ExecuteScan("PRM_MASTER_EMPLOYEE_STATE", "", _parameterMap, _sortOrderCollection, columns, _valueList, LockAction.Unlock,	"");
-		    returnValue.Tables.Add(_dataTable);
 		    if (_dataTable != null)
-		    {    returnValue.Tables[0].DefaultView.Sort = "";
+		    {    returnValue.Tables.Add(_dataTable);
+			    returnValue.Tables[0].DefaultView.Sort = "";
 			    recordsaffected = returnValue.Tables[0].Rows.Count;
 		    }
 		    return returnValue;
@@ -421,9 +421,9 @@ namespace Sage.Data.CRE.Payroll
 		    _dataTable = dbconnection.ExecuteScan("PRM_MASTER_EMPLOYEE_STATE", " EMPID2 = __paramemployeeID  " +
 		      " AND  " +
 		      " E2WORK2 = __paramstate ", _parameterMap, _sortOrderCollection, columns, _valueList, LockAction.None,	"");
-		    returnValue.Tables.Add(_dataTable);
 		    if (_dataTable != null)
-		    {    returnValue.Tables[0].DefaultView.Sort = "";
+		    {    returnValue.Tables.Add(_dataTable);
+			    returnValue.Tables[0].DefaultView.Sort = "";
 			    // This is read before COUNT runs, so it holds the number of matching rows the scan
 			    // returned.
 			    recordsaffected = returnValue.Tables[0].Rows.Count;
@@ -588,9 +588,9 @@ namespace Sage.Data.CRE.Payroll
 		    DataTable _dataTable = null;
 		    // An empty filter means no condition is applied, so the scan covers the whole table.
 		    _dataTable = dbconnection.ExecuteScan("PRM_MASTER_EMPLOYEE_TAX", "", _parameterMap, _sortOrderCollection, columns, _valueList, LockAction.None,	"");
-		    returnValue.Tables.Add(_dataTable);
 		    if (_dataTable != null)
-		    {    returnValue.Tables[0].DefaultView.Sort = "";
+		    {    returnValue.Tables.Add(_dataTable);
+			    returnValue.Tables[0].DefaultView.Sort = "";
 			    recordsaffected = returnValue.Tables[0].Rows.Count;
 		    }
 		    return returnValue;
@@ -752,9 +752,9 @@ namespace Sage.Data.CRE.Payroll
 		    // LockAction.Row is the only argument that differs from spEmployeeTax. Changing it
 		    // turns this into a plain read.
 		    _dataTable = dbconnection.ExecuteScan("PRM_MASTER_EMPLOYEE_TAX", "", _parameterMap, _sortOrderCollection, columns, _valueList, LockAction.Row,	"");
-		    returnValue.Tables.Add(_dataTable);
 		    if (_dataTable != null)
-		    {    returnValue.Tables[0].DefaultView.Sort = "";
+		    {    returnValue.Tables.Add(_dataTable);
+			    returnValue.Tables[0].DefaultView.Sort = "";
 			    recordsaffected = returnValue.Tables[0].Rows.Count;
 		    }
 		    return returnValue;

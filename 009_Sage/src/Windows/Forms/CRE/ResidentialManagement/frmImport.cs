@@ -103,11 +103,11 @@ namespace Sage.Windows.Forms.CRE.ResidentialManagement
 		}		// private void btnCancel_Click(object sender, System.EventArgs e)
 		/// <summary>
 		/// Leaving the import box gives an extensionless reject name the import's extension:
-		/// "C:\out\bad" plus ".csv".
+		/// "C:\out\bad" plus ".csv". A blank reject name stays blank.
 		/// </summary>
 		private void txtImport_Validating(object sender, System.ComponentModel.CancelEventArgs e)
 		{
-			if (GetFileExtension( txtReject.Text ) == string.Empty)
+			if (txtReject.Text != string.Empty && GetFileExtension( txtReject.Text ) == string.Empty)
 			{
 				txtReject.Text = txtReject.Text + GetFileExtension( txtImport.Text );
 			}
@@ -229,7 +229,7 @@ namespace Sage.Windows.Forms.CRE.ResidentialManagement
 			{
 				if (txtImport.Text != string.Empty)
 				{
-					if (txtImport.Text.LastIndexOf(".") > 0)
+					if (GetFileExtension(txtImport.Text) != string.Empty)
 					{
 						txtReject.Text = txtImport.Text.Substring(0, txtImport.Text.LastIndexOf(".")) + 
 							"_reject" + txtImport.Text.Substring(txtImport.Text.LastIndexOf("."));
@@ -253,8 +253,7 @@ namespace Sage.Windows.Forms.CRE.ResidentialManagement
 
 			// This must run after the checks above, because they compare against the previous
 			// value. It holds the import path without its extension, e.g. "C:\data\chg".
-			mstrOldImportText = txtImport.Text.Substring(0, txtImport.Text.LastIndexOf(".") < 0 ? 
-				txtImport.Text.Length : txtImport.Text.LastIndexOf("."));
+			mstrOldImportText = txtImport.Text.Substring(0, txtImport.Text.Length - GetFileExtension(txtImport.Text).Length);
 			if (txtImport.Text == string.Empty || txtReject.Text == string.Empty)
 			{
 				btnStart.Enabled = false;
