@@ -87,10 +87,16 @@ public class StoredProcedureTests
         }
     }
 
-    static object Aggregate(string name, DataTable table)
+    // Runs an aggregate of the query engine over a decimal column AMOUNT holding the values.
+    static object Aggregate(string name, object[] amounts)
     {
         var data = new DataSet();
-        data.Tables.Add(table);
+        DataTable table = data.Tables.Add();
+        table.Columns.Add("AMOUNT", typeof(decimal));
+        foreach (object amount in amounts)
+        {
+            table.Rows.Add(amount);
+        }
         typeof(StoredProcedures).Assembly.GetType("Sage.LiveCode.CodeSpace.Aggregates").GetMethod(name).Invoke(null, new object[] { data, "AMOUNT" });
         return data.Tables[0].Rows[0][0];
     }
@@ -98,20 +104,11 @@ public class StoredProcedureTests
     [Fact]
     public void AggregatesLeaveNullsOutAndTakeDecimals()
     {
-        Func<DataTable> amounts = () =>
-        {
-            var table = new DataTable();
-            table.Columns.Add("AMOUNT", typeof(decimal));
-            foreach (object amount in new object[] { 4m, DBNull.Value, 2m, 9m })
-            {
-                table.Rows.Add(amount);
-            }
-            return table;
-        };
-        Assert.Equal(15.0, Aggregate("SUM", amounts()));
-        Assert.Equal(5.0, Aggregate("AVG", amounts()));
-        Assert.Equal(2m, Aggregate("MIN", amounts()));
-        Assert.Equal(9m, Aggregate("MAX", amounts()));
+        object[] amounts = { 4m, DBNull.Value, 2m, 9m };
+        Assert.Equal(15.0, Aggregate("SUM", amounts));
+        Assert.Equal(5.0, Aggregate("AVG", amounts));
+        Assert.Equal(2m, Aggregate("MIN", amounts));
+        Assert.Equal(9m, Aggregate("MAX", amounts));
     }
 
     [Fact]
