@@ -39,7 +39,9 @@ public class MessagingTests
     public void CashModuleGivesTheEnabledBankAccounts()
     {
         var cm = new CMInterface();
-        cm.Initialize(CashData("RM;Operating & Co;1000", "AP;Payables;2000", "RM;Deposits;3000"), "user", "se&cret\"<");
+        string folder = CashData("RM;Operating & Co;1000", "AP;Payables;2000", "RM;Deposits;3000");
+        Directory.Move(folder, folder + " Lake & Pine");
+        cm.Initialize(folder + " Lake & Pine", "user", "se&cret\"<");
         DataTable accounts = cm.getBankAccounts().Tables["BankAccount"];
         Assert.Equal(new[] { "Operating & Co", "Deposits" }, accounts.Rows.Cast<DataRow>().Select(r => (string)r["Description"]).ToArray());
         Assert.False(accounts.Columns.Contains("ClientID"));

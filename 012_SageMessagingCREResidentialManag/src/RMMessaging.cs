@@ -299,11 +299,12 @@ namespace Sage.Messaging.CRE.ResidentialManagement
 			// The message must reach a handler for the named target module rather than being
 			// accepted with no recipient.
 			mtd.MustHaveTarget=true;
-			// The path, user and password are escaped, since they are placed inside double-quoted
-			// attributes and may hold a quote, an ampersand or a less-than sign.
+			// The user and password are escaped, since they are placed inside double-quoted
+			// attributes and may hold a quote, an ampersand or a less-than sign; the path arrives
+			// already escaped from RMAppInterface.Initialize.
 			mtd.ExtendedXml = mtd.ExtendedXml + "<LibraryLicense Name = \"" + this.strMessagedApplication
 				+ "\" ID = \"" + this.strLicense_Key + "\"/>";
-			mtd.ExtendedXml = mtd.ExtendedXml + "<DataConnection URL = \"" + System.Security.SecurityElement.Escape(this.strDatapath) + "\"/>";
+			mtd.ExtendedXml = mtd.ExtendedXml + "<DataConnection URL = \"" + this.strDatapath + "\"/>";
 			mtd.ExtendedXml = mtd.ExtendedXml + "<Security UID=\"" + System.Security.SecurityElement.Escape(this.strUser) + "\" Password = \"" 
 				+ System.Security.SecurityElement.Escape(this.strPassword) + "\"/>";
 			return mtd;
