@@ -26,7 +26,7 @@ namespace Sage.Messaging.CRE.ResidentialManagement.RMTSAssemblyResolver
 		{
 			// Use the AssemblyResolve event to load assemblies from the shared folder.
 
-			System.Reflection.Assembly myAssemblyPath = null;
+			System.Reflection.Assembly resolvedAssembly = null;
 
 			string strLibPath;
 			// A full name such as "Foo, Version=..., Culture=..." keeps only the text before the
@@ -44,11 +44,11 @@ namespace Sage.Messaging.CRE.ResidentialManagement.RMTSAssemblyResolver
 
 			if (File.Exists(strLibPath))
 			{
-				myAssemblyPath = System.Reflection.Assembly.LoadFile(strLibPath);
+				resolvedAssembly = System.Reflection.Assembly.LoadFile(strLibPath);
 			}
 				
 			// A null return lets the runtime report its usual load failure.
-			return myAssemblyPath;
+			return resolvedAssembly;
 		}
 
 		
