@@ -42,8 +42,7 @@ namespace Sage.Messaging.CRE.ResidentialManagement.RMCMInterface
 			// This builds on getBankAccounts, so any exception it raises reaches the caller before
 			// the conversion starts.
 			DataSet ds = this.getBankAccounts();
-			ADODB.Recordset rsRes = DataTableToRS(ds, RMCMStaticStrings.GET_RESPONSE_TABLE_BANKACCOUNT, "CMMessaging");
-			return rsRes;
+			return DataTableToRS(ds, RMCMStaticStrings.GET_RESPONSE_TABLE_BANKACCOUNT, "CMMessaging");
 		}
 		#endregion // Public Methods
 		
