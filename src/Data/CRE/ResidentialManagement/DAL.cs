@@ -62,8 +62,8 @@ namespace Sage.Data.CRE.ResidentialManagement
         /// </summary>
         public static string[] GetRMSDatabasesOnServer(string strServer, string strLogin, string strPassword)
         {
-            ServerConnection SeverConnect = new ServerConnection(strServer, strLogin, strPassword);
-            Microsoft.SqlServer.Management.Smo.Server SQLServer = new Microsoft.SqlServer.Management.Smo.Server(SeverConnect);
+            ServerConnection ServerConnect = new ServerConnection(strServer, strLogin, strPassword);
+            Microsoft.SqlServer.Management.Smo.Server SQLServer = new Microsoft.SqlServer.Management.Smo.Server(ServerConnect);
             StringBuilder sbDatabaseList = new StringBuilder();
 
             foreach (Database dbase in SQLServer.Databases)
@@ -82,15 +82,15 @@ namespace Sage.Data.CRE.ResidentialManagement
             }
 
             SQLServer.ConnectionContext.Disconnect();
-            string strTip = sbDatabaseList.ToString();
+            string strDatabases = sbDatabaseList.ToString();
             // With no matches, return an empty array rather than splitting an empty string into
             // {""}.
-            if (strTip.Length == 0)
+            if (strDatabases.Length == 0)
             {
                 return new string[0];
             }
             // Drop the trailing ';' before splitting: "A;B;" becomes "A;B", which gives {"A","B"}.
-            return strTip.Remove(strTip.LastIndexOf(';')).Split(new char[] { ';' });
+            return strDatabases.Remove(strDatabases.LastIndexOf(';')).Split(new char[] { ';' });
 
         }
 
@@ -128,10 +128,10 @@ namespace Sage.Data.CRE.ResidentialManagement
         {
             StringCollection strDetatchedDatabases = new StringCollection();
             string strSQL = "sp_detach_db";
-            string strCnnectStr = "Server={0};Database={1};Uid={2};Pwd={3};";
+            string strConnectStr = "Server={0};Database={1};Uid={2};Pwd={3};";
 
             // Open a connection to the server and master database
-            SqlConnection cnnMaster = new SqlConnection(string.Format(strCnnectStr, strServer, "master",
+            SqlConnection cnnMaster = new SqlConnection(string.Format(strConnectStr, strServer, "master",
                 strLogin, strPassword));
             // One connection to master serves every detach. This keeps the connection out of the
             // databases being detached.
