@@ -227,7 +227,7 @@ namespace Sage.Messaging.CRE.ResidentialManagement.RMEnterpriseInterface
 
         private static Assembly ResolveAssembly(Object sender, ResolveEventArgs args)
         {
-            Assembly objExecutingAssemblies = null;
+            Assembly objResolvedAssembly = null;
             String strAssemblyPath;
             // Assembly names may be full display names such as "Name, Version=..., Culture=...";
             // only the simple name before the first comma maps to a DLL file.
@@ -243,9 +243,9 @@ namespace Sage.Messaging.CRE.ResidentialManagement.RMEnterpriseInterface
             {
                 // LoadFile loads from the exact path, without the normal probing context.
                 // Returning null lets resolution fail as usual.
-                objExecutingAssemblies = Assembly.LoadFile(strAssemblyPath);
+                objResolvedAssembly = Assembly.LoadFile(strAssemblyPath);
             }
-            return objExecutingAssemblies;
+            return objResolvedAssembly;
         }
 
         /// <summary>
