@@ -186,13 +186,9 @@ namespace Sage.Windows.Forms.CRE.ResidentialManagement
 		}		// private void btnStart_Click(object sender, System.EventArgs e)
 		private void btnHelp_Click(object sender, System.EventArgs e)
 		{
-			System.Windows.Forms.Control control;
 			string strHelpFile;
 			string strHelpId;
 		
-			// get the control that raised the event
-			control = (System.Windows.Forms.Control)sender;
-
 			// compile the help path and help id
 			strHelpFile = Path.GetDirectoryName(Application.ExecutablePath);
 			// Titles must match these texts exactly. Any other title opens RM.chm, looked for
