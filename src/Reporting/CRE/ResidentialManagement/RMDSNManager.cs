@@ -48,7 +48,7 @@ namespace Sage.Reporting.CRE.ResidentialManagement
 				// initialize first or the path is formatted as empty.
 				if(_strDSNCustomName == null)
 				{
-					string strDSNName = CreateUnique_strDSNName();
+					string strDSNName = CreateUniqueDSNName();
 					AddTimberlineDSN(strDSNName, _strDataPath, CUSTOM);
 					_strDSNCustomName = strDSNName;
 				}
@@ -62,7 +62,7 @@ namespace Sage.Reporting.CRE.ResidentialManagement
 			{
 				if(_strDSNStandardName == null)
 				{
-					string strDSNName = CreateUnique_strDSNName();
+					string strDSNName = CreateUniqueDSNName();
 					AddTimberlineDSN(strDSNName, _strDataPath, STANDARDMODE);
 					_strDSNStandardName = strDSNName;
 				}
@@ -75,7 +75,7 @@ namespace Sage.Reporting.CRE.ResidentialManagement
 			{
 				if(_strDSNDictionaryName == null)
 				{
-					string strDSNName = CreateUnique_strDSNName();
+					string strDSNName = CreateUniqueDSNName();
 					AddTimberlineDSN(strDSNName, _strDataPath, DICTIONARY);
 					_strDSNDictionaryName = strDSNName;
 				}
@@ -88,11 +88,11 @@ namespace Sage.Reporting.CRE.ResidentialManagement
             this._strDataPath = strDataFolderPath;
         }
 
-		private void AddTimberlineDSN(string str_strDSNName, string strDataFolderPath, string strMode)
+		private void AddTimberlineDSN(string strDSNName, string strDataFolderPath, string strMode)
 		{
             // The entry is rebuilt from the same name, path and mode on removal, so these must not
             // change between add and remove.
-            this._strDSNEntry = string.Format(c_entry, str_strDSNName, strDataFolderPath, strMode);
+            this._strDSNEntry = string.Format(c_entry, strDSNName, strDataFolderPath, strMode);
 
 			bool bRet = SQLConfigDataSource(0, ODBC_ADD_DSN, c_driver, _strDSNEntry);
 			if (!bRet)
@@ -132,7 +132,7 @@ namespace Sage.Reporting.CRE.ResidentialManagement
 			}
 		}
 
-		private string CreateUnique_strDSNName()
+		private string CreateUniqueDSNName()
 		{
 			// Six characters of a new GUID, skipping the first, give names like RMReportDSN plus
 			// six hex characters.
