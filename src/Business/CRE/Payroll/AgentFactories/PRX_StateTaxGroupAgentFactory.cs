@@ -9,7 +9,7 @@ namespace Sage.Business.CRE.Payroll.AgentFactories
     /// </summary>
     public class PRX_StateTaxGroupAgentFactory : PRBaseAgentFactory
     {
-        #region StateTaxGroup_Malaysia
+        #region StateTaxGroup
         [AgentId("GetPRStateTaxGroupList")]
         public IAgent PRStateTaxGroup_GetListCommand()
         {

@@ -118,13 +118,13 @@ namespace Sage.Business.CRE.Payroll.CanadaROE
             DataSet optionsFieldDataSet = GetMetaDataRepository(mdrEnum).GetListData(strFieldName);
             if (optionsFieldDataSet != null)
             {
-                DataTable bodTbl = optionsFieldDataSet.Tables[0];
-                foreach (DataRow dr in bodTbl.Rows)
+                DataTable optionsFieldTable = optionsFieldDataSet.Tables[0];
+                foreach (DataRow dr in optionsFieldTable.Rows)
                 {
                     ItemElement ie = new ItemElement();
                     if (Int16.TryParse(dr.Field<String>("Id"),out ie.Num))
                     {
-						if(bBlankOutFirstAbbr && ie.Num == (Int16)1)
+						if(bBlankOutFirstAbbr && ie.Num == 1)
 			            {
 							ie.Abbr = string.Empty;
 			            }
@@ -300,7 +300,7 @@ namespace Sage.Business.CRE.Payroll.CanadaROE
 					// Each repository is opened on first use against the company data folder of
 					// the current session. This is why ConfigureROEMetaData must run first, or
 					// PRMFileNum throws.
-					_prmEmployeeMetaDataRepository = new Sage.CRE300.Accounting.MetaDataRepository(1, false);
+					_prmEmployeeMetaDataRepository = new Sage.CRE300.Accounting.MetaDataRepository(Sage.CRE300.AcctgInfrastructure.Repositories.PRMasterDefs.EmployeeRecordNum, false);
 					_prmEmployeeMetaDataRepository.OpenSession(Sage.Data.CRE.CRESessionFactory.GetCRESession().CompanyDataFolder, PRMFileNum);
 					_prmEmployeeMetaDataRepository.GenerateDictionary(true);
                 }
