@@ -53,56 +53,56 @@ namespace Sage.CRE300.Accounting
         /// </summary>
         public void GenerateDictionary(bool bIncludeNoReportFields)
         {
-            this._fieldDictionary = (IList<MetaDataField>)new List<MetaDataField>();
+            this._fieldDictionary = new List<MetaDataField>();
             XioDictionary dict = new XioDictionary(this._dataFolder, this._fileNum);
 
-            int iStartfield;
-            int iEndField;
+            int iStartField;
+            int iNumFields;
 
             // A header and a record of the same table number have different definitions, so the
             // constructor flag decides which one supplies the field range.
             if (this._bHeader)
             {
                 HeadDef head = dict.GetHeadDef(this._tableNumber);
-                iStartfield = head.StartField;
-                iEndField = head.NumFields;
+                iStartField = head.StartField;
+                iNumFields = head.NumFields;
             }
             else
             {
                 RecordDef recordDef = dict.GetRecordDef(this._tableNumber);
-                iStartfield = recordDef.StartField;
-                iEndField = recordDef.NumFields;
+                iStartField = recordDef.StartField;
+                iNumFields = recordDef.NumFields;
             }
 
             // The second value read above is a count, not a last field number. For example,
             // StartField 40 with NumFields 5 visits fields 40 through 44. A count of zero adds
             // nothing.
-            for (int iFieldNum = iStartfield; iFieldNum < iStartfield + iEndField; ++iFieldNum)
+            for (int iFieldNum = iStartField; iFieldNum < iStartField + iNumFields; ++iFieldNum)
             {
-                FieldDef fielDef = dict.GetFieldDef(iFieldNum);
-                if (!fielDef.NoReport || bIncludeNoReportFields)
+                FieldDef fieldDef = dict.GetFieldDef(iFieldNum);
+                if (!fieldDef.NoReport || bIncludeNoReportFields)
                 {
                     // Only these three field types carry pick-list items; every other type is
                     // stored without list data, so GetListData returns null for it.
-                    if (fielDef.FieldType == "X_RADIO"
-                    || fielDef.FieldType == "X_LIST"
-                    || fielDef.FieldType == "X_COMBO")
+                    if (fieldDef.FieldType == "X_RADIO"
+                    || fieldDef.FieldType == "X_LIST"
+                    || fieldDef.FieldType == "X_COMBO")
                     {
                         var alphas = new List<ItemAlpha>();
                         // Items are numbered from 1 up to NumItems inclusive. Each item's ItemID
                         // is overwritten with its position so the Id column matches the item
                         // number.
-                        for (int i = 1; i <= fielDef.NumItems; i++)
+                        for (int i = 1; i <= fieldDef.NumItems; i++)
                         {
                             ItemAlpha alpha = dict.GetItemAlpha(iFieldNum, i);
                             alpha.ItemID = i;
                             alphas.Add(alpha);
                         }
-                        _fieldDictionary.Add(new MetaDataField(fielDef, alphas));
+                        _fieldDictionary.Add(new MetaDataField(fieldDef, alphas));
                     }
                     else
                     {
-                        this._fieldDictionary.Add(new MetaDataField(fielDef));
+                        this._fieldDictionary.Add(new MetaDataField(fieldDef));
                     }
                 }
             }
