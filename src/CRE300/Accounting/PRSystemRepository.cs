@@ -104,7 +104,7 @@ namespace Sage.CRE300.Accounting
         [CLSCompliant(false)]
         public IEnumerable<IPRAatrixGroup> GetAatrixGroups()
         {
-            List<IPRAatrixGroup> aatrixGroudListItems = new List<IPRAatrixGroup>();
+            List<IPRAatrixGroup> aatrixGroupListItems = new List<IPRAatrixGroup>();
 
             if (this._fileNum != 0)
             {
@@ -116,13 +116,13 @@ namespace Sage.CRE300.Accounting
 
                 while (success)
                 {
-                    aatrixGroudListItems.Add(PRAatrixGroupRec.Data);
+                    aatrixGroupListItems.Add(PRAatrixGroupRec.Data);
 
                     PRAatrixGroupRec.Data = new PRAatrixGroup();
                     success = PRAatrixGroupRec.FetchNext(PRIMARY_KEY, false);
                 }
             }
-            return aatrixGroudListItems;
+            return aatrixGroupListItems;
         }
 
         /// <summary>
@@ -280,7 +280,7 @@ namespace Sage.CRE300.Accounting
             return aatrixGroupItems;
         }
 
-        public void Initialize(PRAatrixGroupItem group)
+        public void Initialize(PRAatrixGroupItem groupItem)
         {
         }
 
