@@ -40,7 +40,7 @@ namespace Sage.CRE300.Accounting.Domain
         IPRAatrixGroupItem GetAatrixGroupItem(string groupId, string itemId);
         [CLSCompliant(false)]
         IEnumerable<IPRAatrixGroupItem> GetAatrixGroupItems(string groupId);
-        void Initialize(PRAatrixGroupItem group);
+        void Initialize(PRAatrixGroupItem groupItem);
         void Remove(PRAatrixGroupItem groupItem);
         int Update(PRAatrixGroupItem groupItem);
         void Add(PRAatrixGroupItem groupItem);
