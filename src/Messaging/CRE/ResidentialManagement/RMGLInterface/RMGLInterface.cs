@@ -320,8 +320,7 @@ namespace Sage.Messaging.CRE.ResidentialManagement.RMGLInterface
             if (! d.Tables.Contains("Account"))
                 throw new RMGLInterfaceException("No accounts exist.\n");
 
-            ADODB.Recordset r = DataTableToRS(d, "Account", "GLMessaging");
-            return r;
+            return DataTableToRS(d, "Account", "GLMessaging");
         }
 
         public System.Data.DataSet GetFullAccounts()
@@ -358,8 +357,7 @@ namespace Sage.Messaging.CRE.ResidentialManagement.RMGLInterface
         public ADODB.Recordset GetBaseAccountsRS()
         {
             System.Data.DataSet d = GetBaseAccounts();
-            ADODB.Recordset r = DataTableToRS(d, "Base", "GLMessaging");
-            return r;
+            return DataTableToRS(d, "Base", "GLMessaging");
         }
 
         public System.Data.DataSet GetGLPrefixSectionName()
@@ -412,8 +410,7 @@ namespace Sage.Messaging.CRE.ResidentialManagement.RMGLInterface
             if (this.strPrefixSectionName == null)
                 this.GetGLPrefixSectionName();
 
-            ADODB.Recordset r = DataTableToRS(d, strPrefixSectionName, "GLMessaging");
-            return r;
+            return DataTableToRS(d, strPrefixSectionName, "GLMessaging");
         }
 
         public System.Data.DataSet GetUnformattedGLPrefixes()
@@ -456,8 +453,7 @@ namespace Sage.Messaging.CRE.ResidentialManagement.RMGLInterface
             if (this.strPrefixSectionName == null)
                 this.GetGLPrefixSectionName();
 
-            ADODB.Recordset r = DataTableToRS(d, strPrefixSectionName, "GLMessaging");
-            return r;
+            return DataTableToRS(d, strPrefixSectionName, "GLMessaging");
         }
 
         public System.Data.DataSet GetJournals()
@@ -496,8 +492,7 @@ namespace Sage.Messaging.CRE.ResidentialManagement.RMGLInterface
         public ADODB.Recordset GetBudgetDescriptionsRS()
         {
             System.Data.DataSet d = GetBudgetDescriptions();
-            ADODB.Recordset r = DataTableToRS(d, "CustomDescription", "GLMessaging");
-            return r;
+            return DataTableToRS(d, "CustomDescription", "GLMessaging");
         }
 
         /// <param name="strAccount">The account to get the activity on.</param>
@@ -524,8 +519,7 @@ namespace Sage.Messaging.CRE.ResidentialManagement.RMGLInterface
             if (d.Tables.Contains("Error"))
                 throw CreateAppIntException("Errors in response.\n" + d.GetXml());
             
-            ADODB.Recordset r = DataTableToRS(d, "Activity", "GLMessaging");
-            return r;
+            return DataTableToRS(d, "Activity", "GLMessaging");
         }
 
         /// <summary>
