@@ -37,8 +37,7 @@ namespace Sage.LiveCode.CodeSpace
 					}
 				}
 				{
-					DataTable outputTable = new DataTable(inputTable.TableName);
-					outputTable = inputTable.Clone();
+					DataTable outputTable = inputTable.Clone();
 					// Hashtable.Values is not in insertion order, so output row order can differ
 					// from input order.
 					foreach (DataRow row in duplicates.Values)
