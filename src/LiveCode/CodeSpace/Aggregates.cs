@@ -108,7 +108,7 @@ namespace Sage.LiveCode.CodeSpace
 
 			DataTable dataTable = dataSet.Tables[0];
 			// Counts every row, including rows that hold nulls.
-			int count = dataTable.Rows.Count; ;
+			int count = dataTable.Rows.Count;
 
 			UpdateDataSetWithValue(dataSet, "COUNT_RESULTS", typeof(int), count);
 		}
